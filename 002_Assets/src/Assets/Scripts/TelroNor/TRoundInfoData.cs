@@ -1,0 +1,11 @@
+using MiniGameClientProto;
+
+namespace TelroNor
+{
+    public class TRoundInfoData
+    {
+        public int index;
+        public TPlayerRoundInfo tTPlayerRoundInfo;
+        public bool bInGame = true;
+    }
+}

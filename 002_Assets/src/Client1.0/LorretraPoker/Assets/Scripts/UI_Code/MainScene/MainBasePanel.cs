@@ -1,0 +1,27 @@
+using IxlaRio;
+using UnityEngine;
+
+namespace TelroNor
+{
+    public class MainBasePanel : BaseScene
+    {
+        public GameObject nextPanel;
+        public BottomPanel bottomaPanel;
+        public bool showBottom = false;
+        public string backPanel;
+        public EnterType enterType = EnterType.RIGHT;
+        public bool needDestroy = true;
+        public virtual void ShowPanel()
+        {
+
+        }
+        public virtual void ClosePanel()
+        {
+
+        }
+        protected virtual void BackHandle()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace TelroNor
+{
+    public class ActionData
+    {
+        public int actionType;
+        public long money;
+    }
+}

@@ -1,0 +1,8 @@
+namespace IxlaRio
+{
+    public enum AudioSourcePlayType
+    {
+        LOOP,
+        ONCE
+    }
+}

@@ -1,0 +1,4 @@
+namespace IxlaRio
+{
+    public delegate void FlashEventHandler(FlashEvent flashEvent);
+}

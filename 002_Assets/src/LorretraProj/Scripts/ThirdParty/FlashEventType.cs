@@ -1,0 +1,10 @@
+namespace IxlaRio
+{
+    public enum FlashEventType
+    {
+        Update,
+        UpdateFinish,
+        Complete,
+        Swipe
+    }
+}

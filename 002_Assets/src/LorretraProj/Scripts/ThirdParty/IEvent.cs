@@ -1,0 +1,9 @@
+namespace IxlaRio
+{
+    public interface IEvent
+    {
+        uint GetKey();
+        object GetParam1();
+        object GetParam2();
+    }
+}

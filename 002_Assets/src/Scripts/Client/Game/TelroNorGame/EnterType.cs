@@ -1,0 +1,12 @@
+namespace TelroNor
+{
+    public enum EnterType
+    {
+        NONE,
+        RIGHT,
+        LEFT,
+        TOP,
+        BOTTOM,
+        TOP2TOP
+    }
+}

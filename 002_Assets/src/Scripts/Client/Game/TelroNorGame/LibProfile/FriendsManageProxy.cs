@@ -1,0 +1,8 @@
+namespace TelroNor
+{
+    public enum FIND_TYPE
+    {
+        FRIEND,
+        GROUP
+    }
+}

@@ -1,0 +1,13 @@
+namespace UserProfileClient
+{
+    public enum E_OPEN_PLAT_RET
+    {
+        E_OPEN_PLAT_RET_SUCC,
+        E_OPEN_PLAT_RET_FAILED,
+        E_OPEN_PLAT_RET_NO_PROFILE,
+        E_OPEN_PLAT_RET_PROFILE_NEED_UPDATE,
+        E_OPEN_PLAT_RET_PROFILE_NEED_INSERT,
+        E_OPEN_PLAT_RET_FRIENDS_NEED_INSERT,
+        E_OPEN_PLAT_RET_FRIENDS_NEED_UPDATE
+    }
+}

@@ -1,0 +1,11 @@
+namespace TelroNor
+{
+    internal enum LoginStatus
+    {
+        NOLOGIN,
+        AUTHORIZE,
+        LOGINING,
+        LOGINED,
+        LOGOUT
+    }
+}

@@ -1,0 +1,8 @@
+namespace TelroNor
+{
+    public enum EChatType
+    {
+        e_Text,
+        e_Audio
+    }
+}

@@ -1,0 +1,12 @@
+namespace TelroNor
+{
+    public enum InfoPanelType
+    {
+        none,
+        info,
+        waiting,
+        ask,
+        warning,
+        error
+    }
+}

@@ -1,0 +1,13 @@
+namespace TelroNor
+{
+    public enum PlayerAction
+    {
+        None,
+        Check,
+        Call,
+        Bet,
+        Thinking,
+        Fold,
+        ALLIN
+    }
+}

@@ -1,0 +1,10 @@
+namespace TelroNor
+{
+    public enum SwipeDirection
+    {
+        left,
+        right,
+        down,
+        up
+    }
+}

@@ -1,0 +1,7 @@
+namespace IxlaRio
+{
+    public interface ICoroutiner
+    {
+        bool IsDone();
+    }
+}

@@ -1,0 +1,45 @@
+using System.Text;
+using Wup.Jce;
+
+namespace UserProfileClient
+{
+    public sealed class TUserProfile : JceStruct
+    {
+        public TUserProfile()
+        {
+        }
+
+        public TOpenPlatProfile stOpenPlatProfile { get; set; }
+        private int _iUpdateTime = (int)0;
+        public int iUpdateTime
+        {
+            get
+            {
+                return _iUpdateTime;
+            }
+            set
+            {
+                _iUpdateTime = value;
+            }
+        }
+
+        public override void WriteTo(JceOutputStream _os)
+        {
+            _os.Write(stOpenPlatProfile, 0);
+            _os.Write(iUpdateTime, 1);
+        }
+
+        public override void ReadFrom(JceInputStream _is)
+        {
+            stOpenPlatProfile = (TOpenPlatProfile)_is.Read(stOpenPlatProfile, 0, true);
+            iUpdateTime = _is.Read(iUpdateTime, 1, true);
+        }
+
+        public override void Display(StringBuilder _os, int _level)
+        {
+            JceDisplayer _ds = new JceDisplayer(_os, _level);
+            _ds.Display(stOpenPlatProfile, "stOpenPlatProfile");
+            _ds.Display(iUpdateTime, "iUpdateTime");
+        }
+    }
+}

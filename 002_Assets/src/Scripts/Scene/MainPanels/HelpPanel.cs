@@ -1,0 +1,6 @@
+namespace TelroNor
+{
+    public class HelpPanel : MainNextPanel
+    {
+    }
+}

@@ -1,0 +1,56 @@
+using System;
+using System.Text;
+using Wup.Jce;
+namespace MiniGameHttpProto
+{
+	public sealed class TSendGiftToFriendRsp : JceStruct 
+	{
+		public short iResult
+		{
+			get{ return _iResult;}
+			set{ _iResult = value;}
+		}
+		
+		public TSendGiftToFriendRsp()
+		{
+		}
+		private short _iResult;
+
+		#region Serialization Methods
+				
+		/// <summary>
+		/// 序列化到Stream中
+		/// </summary>
+		/// <param name="_os">接收序列化内容的Stream</param>
+		public override void WriteTo(JceOutputStream _os)
+		{
+			// iResult是一个int16
+			_os.Write(iResult, 0);
+		}
+		
+		/// <summary>
+		/// 从_is中解析出当前对象
+		/// </summary>
+		/// <param name="_is">需要解析的流</param>
+		public override void ReadFrom(JceInputStream _is)
+		{
+			// 解析iResult结构
+			iResult = _is.Read(iResult, (int)0, true);
+		}
+
+		#endregion Serialization Methods
+		#region Object Methods
+		/// <summary>
+		/// 展现对象内容
+		/// </summary>
+		/// <param name="_os">内容输出StringBuilder</param>
+		/// <param name="_level">相对于根对象的内容展现深度</param>
+		public override void Display(StringBuilder _os, int _level)
+		{
+			JceDisplayer _ds = new JceDisplayer(_os, _level);
+			// 展现iResult="int16" 
+			_ds.Display(iResult, "iResult");
+		}
+		#endregion Object Methods
+	}
+}

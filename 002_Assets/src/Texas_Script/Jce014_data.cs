@@ -1,0 +1,55 @@
+using System.Text;
+using Wup.Jce;
+
+namespace MiniGameProtoTexas
+{
+    public sealed class TCMD_NOTIFY_FOLD : JceStruct
+    {
+        private int _nResult = 0;
+        private int _nChair = 0;
+
+        public TCMD_NOTIFY_FOLD()
+        {
+        }
+
+        public int nResult
+        {
+            get { return _nResult; }
+            set { _nResult = value; }
+        }
+
+        public int nChair
+        {
+            get { return _nChair; }
+            set { _nChair = value; }
+        }
+
+        public TNextAction stNextAction
+        {
+            get;
+            set;
+        }
+
+        public override void WriteTo(JceOutputStream _os)
+        {
+            _os.Write(nResult, 0);
+            _os.Write(nChair, 1);
+            _os.Write(stNextAction, 2);
+        }
+
+        public override void ReadFrom(JceInputStream _is)
+        {
+            nResult = _is.Read(nResult, 0, true);
+            nChair = _is.Read(nChair, 1, true);
+            stNextAction = (TNextAction)_is.Read(stNextAction, 2, true);
+        }
+
+        public override void Display(StringBuilder _os, int _level)
+        {
+            JceDisplayer _dis = new JceDisplayer(_os, _level);
+            _dis.Display(nResult, "nResult");
+            _dis.Display(nChair, "nChair");
+            _dis.Display(stNextAction, "stNextAction");
+        }
+    }
+}

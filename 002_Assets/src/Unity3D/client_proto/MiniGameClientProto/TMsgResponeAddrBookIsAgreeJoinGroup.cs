@@ -1,0 +1,51 @@
+using System.Collections.Generic;
+using System.Text;
+using Wup.Jce;
+
+using System.Collections.Generic;
+
+namespace MiniGameClientProto
+{
+    /// <summary>
+    /// Message structure, expresses the struct variable of Jce
+    /// </summary>
+    public sealed class TMsgResponeAddrBookIsAgreeJoinGroup : JceStruct
+    {
+        public TMsgResponeAddrBookIsAgreeJoinGroup()
+        {
+        }
+
+        private short _nResultID = new short();
+        public short nResultID
+        {
+            get { return _nResultID; }
+            set { _nResultID = value; }
+        }
+
+        public List<TGroupProfile> stGroupProfile
+        {
+            get;
+            set;
+        }
+
+        public override void WriteTo(JceOutputStream _os)
+        {
+            _os.Write(nResultID, 0);
+            _os.Write(stGroupProfile, 1);
+        }
+
+        public override void ReadFrom(JceInputStream _is)
+        {
+            nResultID = (short)_is.Read(nResultID, 0, true);
+            stGroupProfile = (List<TGroupProfile>)_is.Read<List<TGroupProfile>>(stGroupProfile, 1, false);
+        }
+
+        public override void Display(StringBuilder _os, int _level)
+        {
+            JceDisplayer _ds = new JceDisplayer(_os, _level);
+            _ds.Display(nResultID, "nResultID");
+            _ds.Display<TGroupProfile>(stGroupProfile, "stGroupProfile");
+        }
+    }
+
+}
