@@ -55,7 +55,7 @@ public class GroupData : BaseProxy {
         this.groupId = tGroup.iGroupID;
         this.groupName = tGroup.sGroupName;
         this.groupHostUin = tGroup.lCreater;
-        this.createTime = this.createTime;
+        this.createTime = tGroup.lCreateTime;
         this.groupIntro = tGroup.strGroupIntro;
         this.members = new List<GroupMemberData>();
         for (int i = 0; i < tGroup.vMember.Count; i ++) {

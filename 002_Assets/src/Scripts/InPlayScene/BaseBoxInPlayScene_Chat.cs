@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System;
 
 using IxlaRio;
-using gs;
-using com.lorretra.pokerV2;
 using UnityEngine.UI;
 
 namespace TelroNor

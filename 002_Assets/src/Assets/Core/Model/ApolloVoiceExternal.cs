@@ -189,7 +189,7 @@ namespace TelroNor
         #region IEventListener 成员
         public bool OnFireEvent(uint dispatcherId, uint key, object param1, object param2)
         {
-            if (key == (uint)MSGID.MSGID_SENDVOICEMSGRSP)
+            if (key == (uint)MSGID.MSGID_SENDVOICEMSG)
             {
 
             }
@@ -199,7 +199,7 @@ namespace TelroNor
                 ProtoUtil.BytesToJceStruct((byte[])param1, pushVoiceMsg);
                 OnReciveVoice(pushVoiceMsg);
             }
-            else if (key == (uint)MSGID.MSGID_GETAPOLLOUSERAUTHKEYRSP)
+            else if (key == (uint)MSGID.MSGID_GETAPOLLOUSERAUTHKEY)
             {
                 TMsgResponseGetApolloAuthKey tMsgResponseGetApolloAuthKey = new TMsgResponseGetApolloAuthKey();
                 ProtoUtil.BytesToJceStruct((byte[])param1, tMsgResponseGetApolloAuthKey);

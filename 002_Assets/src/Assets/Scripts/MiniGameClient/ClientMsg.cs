@@ -267,6 +267,8 @@ namespace MiniGameClientProto
         EV_VIEW_ENTER = 0x0, //0
         EV_VIEW_STANDUP = 0x1, //1
         EV_VIEW_LEAVE = 0x2, //2
+        EV_VIEW_SITDOWN = 0x3, //3
+        EV_VIEW_COINCHG = 0x4, //4
     }
 
     public enum PKFLAG

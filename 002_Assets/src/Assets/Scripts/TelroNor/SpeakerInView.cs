@@ -20,7 +20,7 @@ namespace TelroNor
 
         private RectTransform mRectTransform;
         // Use this for initialization
-        void Start()
+        void Awake()
         {
             this.mRectTransform = this.mChatText.GetComponent<RectTransform>();
         }

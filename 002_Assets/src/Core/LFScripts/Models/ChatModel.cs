@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 
-using Cocos2d;
 
 using IxlaRio;
 using MiniGameClientProto;
@@ -107,7 +106,7 @@ namespace TelroNor
         
         public void addHistoryMsg(THistoryMsg tTHistoryMsg){
             m_tTHistoryMsgList.mChatList.Add(tTHistoryMsg);
-            saveChatList(ProtoUtil.JceStructToBytes<TChatList>(m_tTHistoryMsgList));
+            saveChatList(ProtoUtil.JceStructToBytes(m_tTHistoryMsgList));
         }
 
         public int isFaceString(string strMsg){

@@ -6,7 +6,6 @@ using Wup.Jce;
 using IxlaRio;
 using ShopProto;
 using Pay;
-using Cocos2d;
 
 namespace TelroNor
 {

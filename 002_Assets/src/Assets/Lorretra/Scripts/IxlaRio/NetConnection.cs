@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using Wup.Jce;
-using MiniGameProto;
 using MiniGameClientProto;
 using System.IO;
 using System.Threading;
@@ -92,7 +91,7 @@ namespace IxlaRio
         {
             TKLog.Debug("Send CmdId=" + (int)iCmdId + " " + iCmdId.ToString() + "," + ProtoUtil.JceStructToString(msg));
 
-            SendMsg((int)MSGID.e_http_trans_Request, ProtoUtil.ToTransHttpRequest((int)iCmdId, msg), BuildConfig.bEncrypt);
+            SendMsg((int)MSGID.MSGID_TRANSMIT_HTTPSVR, ProtoUtil.ToTransHttpRequest((int)iCmdId, msg), BuildConfig.bEncrypt);
         }
 
         public void SendMsg(MiniGameClientProto.MSGID iMsgId, JceStruct msg, bool bNeedEncrypt = true)
@@ -108,7 +107,7 @@ namespace IxlaRio
                 if (m_bHasLoginResp)
                 {
                     TMsgRequestHello msg = new TMsgRequestHello();
-                    SendMsg(MSGID.e_hello, msg, false);//心跳不加密
+                    SendMsg(MSGID.MSGID_HELLO, msg, false);//心跳不加密
                 }
             }
         }
@@ -132,11 +131,11 @@ namespace IxlaRio
             TPackage package = ProtoUtil.ToTPackageRequest(iMsgId, msg , bNeedEncrypt);
             if (package != null)
             {
-                if (m_bHasLoginResp || iMsgId == (int)MSGID.e_login || iMsgId == (int)MSGID.e_query_netspeed ||
+                if (m_bHasLoginResp || iMsgId == (int)MSGID.MSGID_LOGIN || iMsgId == (int)MSGID.MSGID_PUSH_SPEEDTEST ||
                     (iMsgId >= 11600 && iMsgId <= 11699))
                 {
 
-                    if(iMsgId == (int)MSGID.e_login)
+                    if(iMsgId == (int)MSGID.MSGID_LOGIN)
                         m_bHasLoginResp = false;
 
                     lock (m_packetListToSend)
@@ -191,11 +190,11 @@ namespace IxlaRio
                     TKLog.Debug(String.Format("Receive tPackage,iSequence={0}, msgid={1}, dataLength={2}",
                         msg.iSequence, ((MSGID)datas[i].msgId).ToString(), datas[i].buffer.Length));
 
-                    if (datas[i].msgId == (int)MSGID.e_hello)
+                    if (datas[i].msgId == (int)MSGID.MSGID_HELLO)
                     {//tcp heartbeat
                         continue;
                     }
-                    else if (datas[i].msgId == (int)MSGID.e_login)
+                    else if (datas[i].msgId == (int)MSGID.MSGID_LOGIN)
                     {
                         TMsgResponseLogin login = new TMsgResponseLogin();
                         ProtoUtil.BytesToJceStruct(datas[i].buffer, login);

@@ -31,7 +31,7 @@ namespace TelroNor
 
         public bool OnFireEvent(uint dispatcherId, uint key, object param1, object param2)
         {
-            if(dispatcherId == (uint)EventDispatcherManager.EventDispatcherType.ModelEvent)
+            if(dispatcherId == (uint)EventDispatcherId.MSGID)
             {
                 if(key == (uint)MSGID.MSGID_RESITDOWN)
                 {
@@ -50,8 +50,8 @@ namespace TelroNor
                     return true;
                 }
             }
-            else if (dispatcherId == (uint)EventDispatcherManager.EventDispatcherType.UiEvent &&
-                key == (uint)UIEvent.TableOpResult)
+            else if (dispatcherId == (uint)EventDispatcherId.MODEL &&
+                key == (uint)ModelEvent.TableSitDown)
             {
                 int opType = (int)param1;
                 int opResult = (int)param2;
@@ -177,7 +177,7 @@ namespace TelroNor
                 {
                     InfoPanel.ShowInfoPanel(LGame.INFO_JOIN_ROOM_WAIT, 0, 10, true, null, "createRoomInfoPanelId");
                 }
-                Dictionary<string, object> sitdownData = TKUtils.Hash(new object[] { 
+                System.Collections.Hashtable sitdownData = TKUtils.Hash(new object[] { 
                     "zoneId",m_tReSitdown.nZoneID,
                     "sitmode",(short)(int)MiniGameClientProto.SitMode.SM_RE,
                     "roomId",m_tReSitdown.nRoomID

@@ -1,5 +1,4 @@
 using UnityEngine;
-using RSG;
 using IxlaRio;
 
 namespace TelroNor

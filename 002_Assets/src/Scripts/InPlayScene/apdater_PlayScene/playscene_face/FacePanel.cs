@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
 using IxlaRio;
-using RSG;
-using gs;
 using UnityEngine.UI;
 namespace TelroNor
 {

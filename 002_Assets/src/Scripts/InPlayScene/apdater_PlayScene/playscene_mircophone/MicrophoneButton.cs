@@ -1,9 +1,6 @@
-using UIKit;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using IxlaRio;
-using gs;
-using com.lorretra.pokerV2;
 using UnityEngine.UI;
 
 namespace TelroNor

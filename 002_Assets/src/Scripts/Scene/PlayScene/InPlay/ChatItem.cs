@@ -1,7 +1,6 @@
 using IxlaRio;
 using UnityEngine;
 using UnityEngine.UI;
-using IxlaRio.UILib;
 
 namespace TelroNor
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.IO;
 using IxlaRio;
-using XUPorterJSON;
 using UnityEngine.UI;
 using System;
 

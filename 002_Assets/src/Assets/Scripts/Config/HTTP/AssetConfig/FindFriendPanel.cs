@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Config;
 using System.Collections.Generic;
 using MiniGameClientProto;
 
@@ -89,7 +88,7 @@ namespace TelroNor
             base.EnterComplete();
             textInput.ActivateInputField();
 
-			if (findType == FIND_TYPE.FIND_FRIEND)
+			if (findType == FIND_TYPE.FRIEND)
 				backPanel = "ContactsPanel";
 			else
 				backPanel = "DynamicPanel";

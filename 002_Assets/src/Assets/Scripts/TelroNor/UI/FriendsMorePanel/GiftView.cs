@@ -4,9 +4,7 @@ using UnityEngine;
 
 using System;
 using IxlaRio;
-using IxlaRio.Comm;
 
-using SlateProto;
 using FriendsTopProto;
 using FriendGiftProto;
 

@@ -5,7 +5,6 @@ using UnityEngine;
 
 using System;
 using IxlaRio;
-using IxlaRio.Comm;
 using FriendGiftProto;
 namespace TelroNor
 {

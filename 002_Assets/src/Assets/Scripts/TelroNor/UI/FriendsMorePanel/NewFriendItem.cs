@@ -16,7 +16,7 @@ namespace TelroNor
         {
             base.InitUI();
             acceptButton.onClick.AddListener(()=>{
-                FriendModel.instance.RequestAgreeAddFriend(richInfo.stProfile.lUin);
+                FriendModel.instance.RequestAgreeAddFriend(richInfo.stProfile.lUin, 1);
                 acceptButton.gameObject.SetActive(false);
             });
         }

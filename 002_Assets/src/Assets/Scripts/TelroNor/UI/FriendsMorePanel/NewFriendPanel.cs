@@ -3,7 +3,6 @@ using UnityEngine;
 
 using System;
 using IxlaRio;
-using IxlaRio.Comm;
 using FriendsTopProto;
 
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using IxlaRio;
-using IxlaRio.Comm;
 using FriendsTopProto;
 
 

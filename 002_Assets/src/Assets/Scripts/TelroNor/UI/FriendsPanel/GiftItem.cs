@@ -2,7 +2,6 @@ using UnityEngine.UI;
 using IxlaRio;
 using System;
 using FriendGiftProto;
-using HallProto;
 namespace TelroNor
 {
     public class GiftItem : ItemRender

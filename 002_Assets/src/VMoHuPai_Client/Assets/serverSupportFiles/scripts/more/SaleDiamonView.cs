@@ -1,6 +1,5 @@
 using UnityEngine;
 using IxlaRio;
-using Config;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 

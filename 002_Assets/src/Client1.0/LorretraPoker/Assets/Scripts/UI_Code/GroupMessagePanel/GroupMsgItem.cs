@@ -1,5 +1,4 @@
 using UnityEngine;
-using Nirvana;
 using IxlaRio;
 using UnityEngine.UI;
 

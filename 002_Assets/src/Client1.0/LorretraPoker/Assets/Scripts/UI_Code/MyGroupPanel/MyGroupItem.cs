@@ -1,4 +1,3 @@
-using Nirvana;
 using IxlaRio;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,4 +1,3 @@
-using Nirvana;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,0 +1,8 @@
+namespace MiniGameClientProto
+{
+    // TMsgHead.nMsgType
+    public enum MsgType
+    {
+        ClientToServer = (int)MSGTYPE.MSGTYPE_REQUEST
+    }
+}
