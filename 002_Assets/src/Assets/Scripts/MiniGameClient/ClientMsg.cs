@@ -422,6 +422,11 @@ namespace MiniGameClientProto
         GAME_ZONE_FLG_TOUCH_SCREEN = 0x100,
     }
 
+}
+
+// 牌面花色、点数属于德州协议（MiniGameProtoTexas）
+namespace MiniGameProtoTexas
+{
     public enum PokerColor
     {
         SPADE = 0,
@@ -447,6 +452,10 @@ namespace MiniGameClientProto
         POKER_K = 44, //保留等级11
         POKER_A = 48, //保留等级A king和A不能组成顺子(JQKA)
     }
+}
+
+namespace MiniGameClientProto
+{
 
     public enum InteractType
     {

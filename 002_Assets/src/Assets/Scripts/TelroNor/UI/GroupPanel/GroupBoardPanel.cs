@@ -4,10 +4,6 @@ using UnityEngine;
 
 using System;
 using IxlaRio;
-using IxlaRio.Comm;
-using ZoneProto;
-using FundPoolProto;
-using UImanageProto;
 
 namespace TelroNor
 {
