@@ -2,7 +2,8 @@
 // 11601: the public key as PEM (header line, base64 lines, footer line, final newline: EncrypModel drops the first
 // line and the last two pieces). 11602: RSA-decrypt (PKCS#1 v1.5) the client's 16 random characters, make a session
 // key of 16 random characters, answer it TEA-sealed with the random characters as key, and a signature ticket
-// vecSig = TEA(TicketKey, TSigInfo{session key, open id, time}) that the client then sends in every package.
+// vecSig = TEA(TicketKey, TSigInfo{session key, open id, time}) that the client then sends in every package (TicketKey
+// outlives a restart of the stand-in, so a client that reconnects with its old ticket is still understood).
 using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;

@@ -19,6 +19,14 @@ namespace GameServer
             AuthenHandlers.Register();
             LoginHandlers.Register();
             HttpHandlers.Register();
+            LobbyHandlers.Register();
+            TableHandlers.Register();
+            GroupHandlers.Register();
+            FriendHandlers.Register();
+            GiftHandlers.Register();
+            ProfileHandlers.Register();
+            ShopHandlers.Register();
+            VoiceHandlers.Register();
         }
 
         public static void On<T>(MSGID msgId, Func<Session, T, JceStruct> handler) where T : JceStruct, new()

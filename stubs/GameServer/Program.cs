@@ -46,6 +46,9 @@ namespace GameServer
                 catch (ObjectDisposedException)
                 {
                 }
+                catch (InvalidOperationException)
+                {
+                }
             });
             acceptThread.IsBackground = true;
             acceptThread.Start();

@@ -2,6 +2,7 @@
 // as NetConnectionLorretra reads and writes them. A package carries several entries (vecMsgHead[i], vecMsgData[i]);
 // when iFlag is ETPackage_Flag.FLAG_ENCRYPTED every entry is TEA-sealed with the session key. The answers to one
 // package go back in one package with the request's iSequence, each under the id it answers.
+// Received tells who watches (tests) each entry that arrives; CloseAll drops every open link, as a server going down does.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -22,6 +23,10 @@ namespace GameServer
         public byte[] SessionKey;   // TEA key of the link: from the key exchange, or from the ticket in vecSig
         public List<byte> Sig;      // the ticket the client signs its packages with
 
+        // 收到的每条消息: (消息号, 是否加密)
+        public static event Action<int, bool> Received;
+        private static readonly List<Session> open = new List<Session>();
+
         private readonly TcpClient client;
         private readonly NetworkStream stream;
         private readonly object sendLock = new object();
@@ -38,6 +43,8 @@ namespace GameServer
         public void Run()
         {
             Program.Log("link opened " + client.Client.RemoteEndPoint);
+            lock (open)
+                open.Add(this);
             try
             {
                 byte[] head = new byte[2];
@@ -62,6 +69,8 @@ namespace GameServer
             }
             finally
             {
+                lock (open)
+                    open.Remove(this);
                 State.SetOffline(this);
                 client.Close();
                 Program.Log("link closed, uin " + (User != null ? User.Uin : 0));
@@ -102,6 +111,7 @@ namespace GameServer
                 if (encrypted)
                     data = tea.decrypt(data, SessionKey);
                 Program.Log("uin " + (User != null ? User.Uin : 0) + " <- " + (MSGID)msgId + (encrypted ? " (encrypted)" : ""));
+                Received?.Invoke(msgId, encrypted);
                 if (data == null)
                 {
                     Program.Log("entry does not decrypt, dropped");
@@ -129,6 +139,16 @@ namespace GameServer
             AuthenProto.TSigInfo info = Parse<AuthenProto.TSigInfo>(data);
             SessionKey = Encoding.UTF8.GetBytes(info.sProtoSecretKey);
             Sig = sig;
+        }
+
+        // 断开所有连接
+        public static void CloseAll()
+        {
+            lock (open)
+            {
+                foreach (Session session in open)
+                    session.client.Close();
+            }
         }
 
         // 服务器主动推送; 有会话密钥时加密

@@ -9,7 +9,7 @@ namespace GameServer
     {
         public readonly RSA Rsa = RSA.Create(2048);
         public readonly int KeyFlag = 1;    // 公钥版本, 11602 请求须带回
-        public readonly byte[] TicketKey = RandomNumberGenerator.GetBytes(16);
+        public readonly byte[] TicketKey = System.Text.Encoding.UTF8.GetBytes(Settings.Get("ticketKey", "TelroNorTicketK1"));   // 不随重启变: 重连时客户端沿用旧票据
 
         private readonly object stateLock = new object();
         private readonly Dictionary<string, User> usersByOpenId = new Dictionary<string, User>();

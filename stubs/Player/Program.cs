@@ -15,7 +15,8 @@ namespace PlayerHost
 {
     public static class Program
     {
-        private const string Help = "commands: show | click PATH | type PATH TEXT | toggle PATH | drag PATH DX DY | key escape | wait SECONDS | quit";
+        private const string Help = "commands: show | click PATH | type PATH TEXT | toggle PATH | drag PATH DX DY | key escape | wait SECONDS | quit"
+            + "\nPATH: a hierarchy path A/B/C, its last parts, or an object name; PATH#N picks the N-th match in show order";
 
         // 读标准输入的线程把行排进队列；读完放一个 null
         private static readonly BlockingCollection<string> s_Lines = new BlockingCollection<string>();
@@ -183,21 +184,31 @@ namespace PlayerHost
             return s.Replace("\n", "\\n").Replace("\"", "\\\"");
         }
 
-        // PATH：层级路径 A/B/C，或激活对象中唯一的名字
+        // PATH：层级路径 A/B/C（可只写末尾几段），或激活对象中唯一的名字；同名的几个用 PATH#N 取 show 里的第 N 个
         private static GameObject Find(string path)
         {
+            int n = 0;
+            int hash = path.LastIndexOf('#');
+            if (hash > 0 && int.TryParse(path.Substring(hash + 1), out n))
+            {
+                path = path.Substring(0, hash);
+            }
             List<GameObject> found = new List<GameObject>();
             foreach (GameObject root in EngineHost.GetRootGameObjects())
             {
                 Collect(root, "", path, found);
             }
-            if (found.Count == 0)
+            if (found.Count < Math.Max(n, 1))
             {
-                throw new Exception("no active object " + path);
+                throw new Exception("no active object " + path + (n > 0 ? "#" + n : ""));
+            }
+            if (n > 0)
+            {
+                return found[n - 1];
             }
             if (found.Count > 1)
             {
-                throw new Exception(path + " is not unique; give a path");
+                throw new Exception(path + " is not unique; give a path or PATH#N");
             }
             return found[0];
         }
@@ -209,7 +220,7 @@ namespace PlayerHost
                 return;
             }
             string mine = parentPath.Length == 0 ? go.name : parentPath + "/" + go.name;
-            if (path.Contains("/") ? mine == path : go.name == path)
+            if (mine == path || mine.EndsWith("/" + path))
             {
                 found.Add(go);
             }

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Transform and RectTransform (headless engine stand-in; see README).
+// Stand-in for UnityEngine.Transform, RectTransform and RectTransformUtility (headless engine stand-in; see README).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -213,6 +213,17 @@ namespace UnityEngine
                 Vector2 size = m_SizeDelta + Vector2.Scale(m_AnchorMax - m_AnchorMin, parentSize);
                 return new Rect(-m_Pivot.x * size.x, -m_Pivot.y * size.y, size.x, size.y);
             }
+        }
+    }
+
+    // 屏幕坐标以屏幕左下角为原点，场景坐标以屏幕中心为原点（与宿主的触点一致）
+    public static class RectTransformUtility
+    {
+        public static bool ScreenPointToLocalPointInRectangle(RectTransform rect, Vector2 screenPoint, Camera cam, out Vector2 localPoint)
+        {
+            Vector3 p = rect.position;
+            localPoint = new Vector2(screenPoint.x - Screen.width / 2f - p.x, screenPoint.y - Screen.height / 2f - p.y);
+            return true;
         }
     }
 }

@@ -258,7 +258,7 @@ namespace UnityEngine.UI
         }
     }
 
-    public class Slider : Selectable
+    public class Slider : Selectable, IDragHandler
     {
         public class SliderEvent : UnityEvent<float>
         {
@@ -300,6 +300,19 @@ namespace UnityEngine.UI
                 m_Value = v;
                 m_OnValueChanged.Invoke(v);
             }
+        }
+
+        // 拖动：值随触点在滑条矩形里的横向位置（左 minValue，右 maxValue）
+        public virtual void OnDrag(PointerEventData eventData)
+        {
+            RectTransform rt = transform as RectTransform;
+            Vector2 local;
+            if (!IsActive() || !IsInteractable() || ReferenceEquals(rt, null) || rt.rect.width <= 0f
+                || !RectTransformUtility.ScreenPointToLocalPointInRectangle(rt, eventData.position, eventData.pressEventCamera, out local))
+            {
+                return;
+            }
+            value = m_MinValue + (m_MaxValue - m_MinValue) * Mathf.Clamp01((local.x - rt.rect.x) / rt.rect.width);
         }
     }
 

@@ -67,7 +67,7 @@ namespace TelroNor
 
 			_userGroupsResp = tResp;
 			SaveDicFile(myUserGroupFilePath, MiniGameClientProto.ProtoUtil.JceStructToBytes(_userGroupsResp));
-			EventDispatcherManager.instance.FireEvent<ModelEvent> (ModelEvent.OnGetUserGroup, (short)0, LoginModel.instance.uin);
+			EventDispatcherManager.instance.FireEvent<ModelEvent> (ModelEvent.OnGetUserGroup, (short)0, (long)LoginModel.instance.uin);
 
 			if (tResp.stGroupProfile != null && tResp.stGroupProfile.Count > 0) {
 				DynamicModel.Instance.UpdateListWithUserGroup ();
@@ -191,11 +191,13 @@ namespace TelroNor
 			MiniGameClientProto.ProtoUtil.BytesToJceStruct ((byte[])param1, tResp);
 			TKLog.Debug (MiniGameClientProto.ProtoUtil.JceStructToString (tResp));
 
-			UserData userData = GetUserDataByUin (LoginModel.instance.uin, true);
-			userData.UpdateBallance (tResp);
+			if (tResp.eResult == 0) {
+				UserData userData = GetUserDataByUin (LoginModel.instance.uin, true);
+				userData.UpdateBallance (tResp);
 
-			_ballanceResp = tResp;
-			SaveDicFile(myUserBallanceFilePath, MiniGameClientProto.ProtoUtil.JceStructToBytes(_ballanceResp));
+				_ballanceResp = tResp;
+				SaveDicFile(myUserBallanceFilePath, MiniGameClientProto.ProtoUtil.JceStructToBytes(_ballanceResp));
+			}
 			EventDispatcherManager.instance.FireEvent<ModelEvent> (ModelEvent.OnGetBallance, tResp.eResult, LoginModel.instance.uin);
 		}
 		#endregion

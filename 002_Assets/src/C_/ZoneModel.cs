@@ -343,9 +343,11 @@ namespace TelroNor {
 					if(zonedata.eType == ZoneType.ZoneSNG)
 					{
 						zonedata.tSngZoneInfo = BytesToTSngZoneInfo(tResponseListZone.vecZoneList[i].vecZoneAppmeta.ToArray());
-						if (1 == zonedata.iOpenFlag || ZoneType.ZoneNone == zonedata.eType)
+						if (1 == zonedata.iOpenFlag)
 							continue;
 					}
+					if (ZoneType.ZoneNone == zonedata.eType)
+						continue;
 					m_DicAllZoneData[zonedata.iZoneID] = zonedata;
 				}
 

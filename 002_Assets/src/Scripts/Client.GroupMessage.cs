@@ -5,6 +5,16 @@ using System.Collections.Generic;
 using Wup.Jce;
 
 public class ClientGroupMessage : JceStruct {
+
+    // 群消息类型 (TGroupMessageProfile.type): 0 文字, 1 开局, 3 聊天; GroupMsgType 是它的别名
+    public enum GroupMessageType {
+        TYPE_STRING_MESSAGE = 0,
+        TYPE_BOARD_MESSAGE = 1,
+        TYPE_CHAT_MESSAGE = 3,
+        GROUPTYPE_SYS = TYPE_STRING_MESSAGE,
+        GROUPTYPE_CREATE_GAME = TYPE_BOARD_MESSAGE,
+        GROUPTYPE_CHAT = TYPE_CHAT_MESSAGE
+    }
     
     
     private int _type;

@@ -71,6 +71,16 @@ namespace TelroNor
             hasCreatePanelDict.Add("CareerPanel", careerPanel);
             hasCreatePanelDict.Add("more/morePanel", morePanel);
             hasCreatePanelDict.Add("RecordPanel", recordPanel);
+            foreach (GameObject panel in hasCreatePanelDict.Values)
+            {// 场景里的面板常驻；底栏的页签直接切换（原是场景里的设置）
+                MainBasePanel basePanel = panel.GetComponent<MainBasePanel>();
+                if (basePanel != null)
+                {
+                    basePanel.needDestroy = false;
+                    basePanel.showBottom = panel != recordPanel;
+                    basePanel.enterType = panel != recordPanel ? EnterType.NONE : basePanel.enterType;
+                }
+            }
 
             UserModel.instance.RequestUserInfo(LoginModel.instance.uin, 0);
             FriendModel.instance.RequestFriendList(0);
@@ -350,6 +360,10 @@ namespace TelroNor
 				{
 					BackPanelComplete();
 				}
+            }
+            else
+            {
+                isBacking = false;
             }
             return result;
         }

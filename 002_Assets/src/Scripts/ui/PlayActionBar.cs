@@ -57,6 +57,11 @@ namespace TelroNor
 				PlayScene.instance.PlayerBet(data.totalChip + data.betChip);
 			});
 			
+			for (int i = 0; i < this.defaultBetBtns.Length; ++i)
+			{
+				string index = i.ToString();
+				this.defaultBetBtns[i].onClick.AddListener(() => ClickDefaultBetBtn(index));
+			}
 			this.betSprite.downEvent.AddListener(this.OnBetSpriteDown);
 			this.betSprite.betCompleteEvent.AddListener(this.OnBetSpriteBetComplete);
 

@@ -282,7 +282,7 @@ namespace TelroNor
                     byte[] fileKeyBytes = new byte[256];
                     apolloVoiceLib._GetFileID(fileKeyBytes);
 
-                    RequestSendVoiceToGameServer(Encoding.Default.GetString(fileKeyBytes), (int)timeLong);
+                    RequestSendVoiceToGameServer(Encoding.Default.GetString(fileKeyBytes).TrimEnd('\0'), (int)timeLong);
 
                     if (File.Exists(m_strRecordFilePath))
                         File.Delete(m_strRecordFilePath);
@@ -294,7 +294,7 @@ namespace TelroNor
         {
             if (isPlayingVoice)
             {
-                apolloVoiceLib._StopPlayFile();
+                if (apolloVoiceLib != null) apolloVoiceLib._StopPlayFile();
 
                 isPlayingVoice = false;
                 EventDispatcherManager.instance.FireEvent<ModelEvent>(ModelEvent.OnFinishVoiceMsg, currentSpeakerUIN, null);
@@ -310,7 +310,7 @@ namespace TelroNor
                 return false;
             }
 
-            if (File.Exists(voiceFile))
+            if (File.Exists(voiceFile) && apolloVoiceLib != null)
             {
                 currentSpeakerUIN = uin;
                 isPlayingVoice = true;
@@ -405,7 +405,7 @@ namespace TelroNor
             }
         }
 
-        private void Destroy()
+        private void OnDestroy()
         {
             InitNetEvent(false);
             if (TKUtils.IsMobilePlatform())

@@ -204,7 +204,7 @@ namespace TelroNor
                 bRemainSend = false;
             }
 
-            if (hasRecvGiftList())
+            if (rsp.iResult == 0 && hasRecvGiftList())
             {
                 _tGiftListRsp.iDayAlreadySendNum++;
             }
@@ -234,7 +234,8 @@ namespace TelroNor
             TGetFriendGiftRsp rsp = new TGetFriendGiftRsp();
             ProtoUtil.BytesToJceStruct((byte[])param1, rsp);
 
-            iGiftNum--;
+            if (rsp.iResult == 0)
+                iGiftNum--;
 
             EventDispatcherManager.instance.FireEvent(ModelEvent.onTGetFriendGiftRsp, rsp, null);
         }

@@ -231,7 +231,7 @@ namespace TelroNor
                 newFriendDic[page] = resp.vecFriendList;
             }
 
-            EventDispatcherManager.instance.FireEvent(ModelEvent.OnFindFriendAndGroup, (short)resp.eResult, resp.vecFriendList);
+            EventDispatcherManager.instance.FireEvent(ModelEvent.OnNewFriendList, (short)resp.eResult, resp.vecFriendList);
         }
 
         public QCoroutiner RequestAgreeAddFriend(long friendUin, int agreeType)
@@ -261,7 +261,7 @@ namespace TelroNor
                 friendDic[0].Add(resp.stFriendProfile);
             }
 
-            EventDispatcherManager.instance.FireEvent(ModelEvent.OnFindFriendAndGroup, resp.nResult, resp);
+            EventDispatcherManager.instance.FireEvent(ModelEvent.OnAgreeAddFriend, resp.nResult, resp);
         }
 
         /// <summary>
@@ -287,7 +287,7 @@ namespace TelroNor
             TMsgResponseAddrBookAddFriendToList resp = new TMsgResponseAddrBookAddFriendToList();
             ProtoUtil.BytesToJceStruct((byte[])param1, resp);
             TKLog.Debug(ProtoUtil.JceStructToString(resp));
-            EventDispatcherManager.instance.FireEvent(ModelEvent.OnFindFriendAndGroup, resp.nResult, resp);
+            EventDispatcherManager.instance.FireEvent(ModelEvent.OnAddFriendToList, resp.nResult, resp);
         }
 
         /// <summary>
@@ -380,9 +380,8 @@ namespace TelroNor
             _richFriendListResp.vecGiftDesc = rsp.vecGiftDesc;
             _richFriendListResp.iTotalFriendsNum = rsp.iTotalFriendsNum;
 
-            for (int i = 0; i < friendDic.Count; i++)
+            foreach (int i in new SortedSet<int>(friendDic.Keys))
             {
-                _richFriendListResp.iTotalFriendsNum += friendDic[i].Count;
                 _richFriendListResp.vecFriendList.AddRange(friendDic[i]);
             }
             TKUtils.SaveJceStructToFile(_richFriendListResp, frienddatapath);

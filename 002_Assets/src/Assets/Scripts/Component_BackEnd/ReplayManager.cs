@@ -54,7 +54,14 @@ namespace TelroNor
 
         public MiniGameClientProto.TFileInfo ReplayFileInfo
         {
-            get { return _tFileInfo; }
+            get
+            {
+                if (_tFileInfo == null)
+                {
+                    LoadTFileInfo(LoginModel.instance.uin.ToString());
+                }
+                return _tFileInfo;
+            }
         }
 
         public void LoadTFileInfo(string uin)
@@ -414,7 +421,7 @@ namespace TelroNor
                 }
             }
 
-            _tFileInfo.vecFileInfo.Add(tInfoData);
+            ReplayFileInfo.vecFileInfo.Add(tInfoData);
 
             if (_tFileInfo.vecFileInfo.Count > SAVE_COUNT)
             {

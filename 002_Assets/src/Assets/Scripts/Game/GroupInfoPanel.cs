@@ -225,7 +225,7 @@ namespace TelroNor
 					exitButton.gameObject.SetActive(true);
 					groupOwnerRight.SetActive(myMemberData.position!=1); // 1 为成员的身份
 				}
-				shareButton.gameObject.SetActive(!LoginModel.instance.isAppleReview ());
+				shareButton.gameObject.SetActive(myMemberData != null && !LoginModel.instance.isAppleReview ());
 			}
 		}
 

@@ -239,6 +239,13 @@ namespace TelroNor
 		
 		void InitButtonEvent()
 		{
+			startButton.onClick.AddListener(OnStartButtonClick);
+			for (int i = 0; i < sitDownBtns.Length; i++)
+			{
+				string viewId = i.ToString();
+				sitDownBtns[i].onClick.AddListener(delegate(){ OnSitDownButtonClick(viewId); });
+			}
+			
 			openBtn.onClick.AddListener(delegate(){
 				ShowBoxInPlayScene(ACTION_PANEL);
 			});
@@ -477,6 +484,10 @@ namespace TelroNor
 			//关闭屏幕休眠
 			Screen.sleepTimeout = SleepTimeout.NeverSleep;
 			instance = this;
+			for (int i = 0; i < players.Length; i++)
+			{
+				players[i].viewId = players[i].pokerCardGroup.viewId = i;   //座位的视图号（原在场景里设）
+			}
 			
 			EventDispatcherManager.instance.UnLockEventDispatcher();
 			InitTableModelEvent(true);
@@ -877,6 +888,7 @@ namespace TelroNor
 			if (tTMsgPushTableMsg == null)
 			{
 				TKLog.Error("tTMsgPushTableMsg == null");
+				return;
 			}
 			if (tTMsgPushTableMsg.iMsgType == 0)
 			{
@@ -1268,9 +1280,9 @@ namespace TelroNor
 		{
 			TKLog.Debug("do fold");
 			Player player = GetPlayerBySeatId(seatId);
-			player.SetAction(PlayerAction.Fold);
 			if (player != null)
 			{
+				player.SetAction(PlayerAction.Fold);
 				player.StopCountDown();
 				if (seatId != TableModel.instance.mySeatId)
 				{
@@ -1305,10 +1317,9 @@ namespace TelroNor
 				
 				PlayerData data = TableModel.instance.GetPlayerDataBySeatId(seatId);
 				
-				player.SetAction(PlayerAction.Call);
-				
 				if (player != null)
 				{
+					player.SetAction(PlayerAction.Call);
 					player.StopCountDown();
 					TKLog.Debug("playerData.betChip=" + data.betChip);
 					player.UpdateView(data);
@@ -1375,8 +1386,8 @@ namespace TelroNor
 			TKLog.Debug("do check");
 			UpdateThinkerView();
 			Player player = GetPlayerBySeatId(seatId);
-			
-			player.SetAction(PlayerAction.Check);
+			if (player != null)
+				player.SetAction(PlayerAction.Check);
 			if (seatId != TableModel.instance.mySeatId || ReplayManager.Instance.IsPlayReplay)
 			{
 				PlaySound("dongdong");
@@ -1854,7 +1865,7 @@ namespace TelroNor
 			{
 				player.Leave();
 			}
-			if (TableModel.instance.mySeatId == -1)
+			if (TableModel.instance.mySeatId == -1 && player != null)
 			{
 				sitDownBtns[player.viewId].gameObject.SetActive(true);
 			}
@@ -1874,7 +1885,8 @@ namespace TelroNor
 		void OnUserEnterGame(int seatId)
 		{
 			Player player = GetPlayerBySeatId(seatId);
-			player.UpdateView(TableModel.instance.GetPlayerDataBySeatId(seatId));
+			if (player != null)
+				player.UpdateView(TableModel.instance.GetPlayerDataBySeatId(seatId));
 		}
 		
 		void onClearTable()

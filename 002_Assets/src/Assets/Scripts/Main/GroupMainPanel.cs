@@ -56,6 +56,13 @@ namespace TelroNor
             
             mEvnButton.gameObject.SetActive(IxlaRio.BuildConfig.isAllowSwitchEnv);
             mEvnPanel.SetActive(false);
+            mEvnButton.onClick.AddListener(showSlectEvnPanel);
+            // 环境面板里的按钮（原在场景里连接）
+            mEvnPanel.transform.Find("testEvnBtn").GetComponent<Button>().onClick.AddListener(change2TestEvn);
+            mEvnPanel.transform.Find("devEvnBtn").GetComponent<Button>().onClick.AddListener(change2DevEvn);
+            mEvnPanel.transform.Find("okEvnBtn").GetComponent<Button>().onClick.AddListener(change2OkEvn);
+            mEvnPanel.transform.Find("closeBtn").GetComponent<Button>().onClick.AddListener(closeSlectEvnPanel);
+            mEvnPanel.transform.Find("sendLogBtn").GetComponent<Button>().onClick.AddListener(onSendLogBtnClick);
 
             UpdateQuickBoardList();
             RequestInfo();
@@ -266,6 +273,7 @@ namespace TelroNor
 
         public void CreateBtnClick()
         {
+            TableModel.instance.groupIdWhoCreateBoard = 0;
             GameObject panel = MainScene.instance.CreatePanel("GroupBoardPanel");
             MainScene.instance.ShowPanel(panel);
         }

@@ -765,7 +765,7 @@ namespace TelroNor
 
             var transMsg = new TMsgTransmitMsg();
             transMsg.vMsgData = new List<byte>(ProtoUtil.JceStructToBytes(agreeGroupApplyReq));
-            AddTimeout(msgId, ModelEvent.OnAddFriendToGroup, (short)1100);
+            AddTimeout(msgId, ModelEvent.OnAgreeGroupApply, (short)1100);
             return SendMsg(msgId, transMsg, true);
         }
 

@@ -14,7 +14,7 @@ namespace TelroNor
         int[] potPos = {-71, -3, 96, -3, -71, -60, 96, -58, -71, -116, 96, -116, -71, -176, 96, -176, -71, -233};
 
         // Use this for initialization
-        void Start() {
+        void Awake() {
 			chipPots = new List<TableChipPot>();
 		}
 

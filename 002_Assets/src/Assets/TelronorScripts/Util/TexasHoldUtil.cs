@@ -226,20 +226,6 @@ namespace TelroNor {
             cardValue.Add(cardValueList[cardValueList.Count - 1]);
             //计算
             if (cardValue.Count >= 5) {
-                //最大为A-5的顺子的特殊情况处理
-                if (cardValue[cardValue.Count - 1] == 12
-                    && cardValue[0] == 0
-                    && cardValue[1] == 1
-                    && cardValue[2] == 2
-                    && cardValue[3] == 3) {
-                    indexList.Add(cardList[0]);
-                    indexList.Add(cardList[1]);
-                    indexList.Add(cardList[2]);
-                    indexList.Add(cardList[3]);
-                    indexList.Add(cardList[cardValue.Count - 1]);
-                    return true;
-                }
-
                 for (int beginIndex = cardList.Count - 1; beginIndex >= 4; beginIndex--) {
                     if (cardValue[beginIndex] == cardValue[beginIndex - 1] + 1
                         && cardValue[beginIndex] == cardValue[beginIndex - 2] + 2
@@ -252,6 +238,20 @@ namespace TelroNor {
                         indexList.Add(cardList[beginIndex]);
                         return true;
                     }
+                }
+
+                //最大为A-5的顺子的特殊情况处理
+                if (cardValue[cardValue.Count - 1] == 12
+                    && cardValue[0] == 0
+                    && cardValue[1] == 1
+                    && cardValue[2] == 2
+                    && cardValue[3] == 3) {
+                    indexList.Add(cardList[0]);
+                    indexList.Add(cardList[1]);
+                    indexList.Add(cardList[2]);
+                    indexList.Add(cardList[3]);
+                    indexList.Add(cardList[cardValue.Count - 1]);
+                    return true;
                 }
             }
             indexList.Clear();

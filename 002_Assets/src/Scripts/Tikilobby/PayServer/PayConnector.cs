@@ -60,12 +60,20 @@ namespace Pay
             if(Application.platform == RuntimePlatform.IPhonePlayer){
                 PAY_InitPay(strSessionID,strSessionType,strOfferId,strOpenID,strOpenKey,strPf,strPfKey,zoneID);
             }
+            else if (Application.platform == RuntimePlatform.Android)
+            {
+                Billing.InitPay(strSessionID, strSessionType, strOfferId, strOpenID, strOpenKey, strPf, strPfKey, zoneID);
+            }
         }
         public void setPayObserver(string strGameObject, string strMidasPayCallBack, string strMidasPayNeedLogin, string strMidasNetStop,
                                        string strMidasNetFinish, string strMidasNetError, string strMidasCommonError){
             if (Application.platform == RuntimePlatform.IPhonePlayer)
             {
                 PAY_SetPayObserver(strGameObject, strMidasPayCallBack, strMidasPayNeedLogin, strMidasNetStop, strMidasNetFinish, strMidasNetError, strMidasCommonError);
+            }
+            else if (Application.platform == RuntimePlatform.Android)
+            {
+                Billing.SetPayObserver(strGameObject, strMidasPayCallBack, strMidasPayNeedLogin, strMidasNetStop, strMidasNetFinish, strMidasNetError, strMidasCommonError);
             }
         }
 
@@ -74,6 +82,10 @@ namespace Pay
             {
                
                 PAY_SetEnvAndLog(releaseEnv,bLogEnable);
+            }
+            else if (Application.platform == RuntimePlatform.Android)
+            {
+                Billing.SetEnvAndLog(releaseEnv, bLogEnable);
             }
         }
 
@@ -84,6 +96,10 @@ namespace Pay
             {
                 PAY_PayGameWithoutSaveNumber(sessionId, sessionType);
             }
+            else if (Application.platform == RuntimePlatform.Android)
+            {
+                Billing.PayGameWithoutSaveNumber(sessionId, sessionType);
+            }
         }
 
         public void payGameWithSaveNumberCanChange(string sessionId, string sessionType, string saveNumber, bool canChange, string productID)
@@ -93,6 +109,10 @@ namespace Pay
             {
                 PAY_PayGameWithSaveNumberCanChange(sessionId, sessionType, saveNumber, canChange, productID);
             }
+            else if (Application.platform == RuntimePlatform.Android)
+            {
+                Billing.PayGameWithSaveNumberCanChange(sessionId, sessionType, saveNumber, canChange, productID);
+            }
         }
 
         public void getMpInfo(string sessionId, string sessionType)
@@ -101,6 +121,19 @@ namespace Pay
             if (Application.platform == RuntimePlatform.IPhonePlayer)
             {
                 PAY_GetMpInfo(sessionId, sessionType);
+            }
+            else if (Application.platform == RuntimePlatform.Android)
+            {
+                Billing.GetMpInfo(sessionId, sessionType);
+            }
+        }
+
+        //开通/续费QQ会员（只有安卓的SDK有这个接口）
+        public void GameQQVip(string serviceCode, string serviceName, int serviceType, string aid)
+        {
+            if (Application.platform == RuntimePlatform.Android)
+            {
+                Billing.GameQQVip(serviceCode, serviceName, serviceType, aid);
             }
         }
         #endregion

@@ -1,6 +1,7 @@
 using UnityEngine;
 using Pay;
 using AuthenProto;
+using AppPay = Pay.PayConnector;
 
 namespace Pay
 {

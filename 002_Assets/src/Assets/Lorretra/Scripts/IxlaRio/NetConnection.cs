@@ -43,6 +43,8 @@ namespace IxlaRio
         {
             get
             {
+                if (!string.IsNullOrEmpty(m_strIp))
+                    return m_strIp;
                 if (EnvmentManager.instance.EnvType == EnvmentManager.ENV_TYPE.FORMAL_ENV)
                 {
                     return "login.game.example";
@@ -131,6 +133,7 @@ namespace IxlaRio
             TPackage package = ProtoUtil.ToTPackageRequest(iMsgId, msg , bNeedEncrypt);
             if (package != null)
             {
+                lock (m_packetListToSendAfterLogin)
                 if (m_bHasLoginResp || iMsgId == (int)MSGID.MSGID_LOGIN || iMsgId == (int)MSGID.MSGID_PUSH_SPEEDTEST ||
                     (iMsgId >= 11600 && iMsgId <= 11699))
                 {
@@ -190,11 +193,11 @@ namespace IxlaRio
                     TKLog.Debug(String.Format("Receive tPackage,iSequence={0}, msgid={1}, dataLength={2}",
                         msg.iSequence, ((MSGID)datas[i].msgId).ToString(), datas[i].buffer.Length));
 
-                    if (datas[i].msgId == (int)MSGID.MSGID_HELLO)
+                    if (datas[i].msgType == FireMsgType.TCP_PKG && datas[i].msgId == (int)MSGID.MSGID_HELLO)
                     {//tcp heartbeat
                         continue;
                     }
-                    else if (datas[i].msgId == (int)MSGID.MSGID_LOGIN)
+                    else if (datas[i].msgType == FireMsgType.TCP_PKG && datas[i].msgId == (int)MSGID.MSGID_LOGIN)
                     {
                         TMsgResponseLogin login = new TMsgResponseLogin();
                         ProtoUtil.BytesToJceStruct(datas[i].buffer, login);
@@ -203,6 +206,7 @@ namespace IxlaRio
                             ProtoUtil.uin = (uint)login.lUin;
                         }
                         m_bHasLoginResp = true;
+                        lock (m_packetListToSendAfterLogin)
                         if (m_packetListToSendAfterLogin.Count > 0)
                         {
                             for (int j = 0; j < m_packetListToSendAfterLogin.Count; j++)
@@ -214,6 +218,7 @@ namespace IxlaRio
                                 {
                                     TKLog.Debug("m_packetListToSendAfterLogin: msdID:" + ((MSGID)tPackageTemp.vecMsgHead[i1].nMsgID).ToString());
                                 }
+                                lock (m_packetListToSend)
                                 m_packetListToSend.Add(m_packetListToSendAfterLogin[j]);
                             }
                             m_packetListToSendAfterLogin.Clear();
@@ -267,6 +272,7 @@ namespace IxlaRio
             CloseConnect();
 
             m_Port = nPort;
+            m_strIp = strIp;
 
             EnableRetry(true);
             StartConnecting();
@@ -587,6 +593,7 @@ namespace IxlaRio
             {
                 m_packetListToSend.Clear();
             }
+            lock (m_packetListToSendAfterLogin)
             m_packetListToSendAfterLogin.Clear();
             m_bHasLoginResp = false;
 
@@ -960,7 +967,7 @@ namespace IxlaRio
                         {
                             lock (m_msgToSend)
                             {
-                                m_msgToSend.RemoveAt(0);
+                                m_msgToSend.Remove(tPackage);
                             }
                         }
                     }
@@ -1005,6 +1012,7 @@ namespace IxlaRio
         private float m_fLastRecvTime = 0f;
 
         private int m_Port;
+        private string m_strIp;
 
         private TKTaskExecutor m_taskExecutor = new TKTaskExecutor();
 

@@ -3,6 +3,7 @@ using MiniGameClientProto;
 using Wup.Jce;
 using System.IO;
 using IxlaRio;
+using GroupMsgType = TelroNor.ClientGroupMessage.GroupMessageType;
 namespace TelroNor
 {
     /// <summary>

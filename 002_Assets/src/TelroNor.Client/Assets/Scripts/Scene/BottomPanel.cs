@@ -9,13 +9,19 @@ namespace TelroNor
 	public class BottomPanel : BaseScene
 	{
 		public UnityEngine.UI.Toggle[] toggles;
-		public string[] togglePanelString;
+		public string[] togglePanelString = { "DynamicPanel", "ContactsPanel", "GroupMainPanel", "CareerPanel", "more/morePanel" };
         public RedPointGameObject mRedIcon;
 		public int selectIndex = 2;
         public RedPointGameObject redPointGO;
 		protected override void InitUI()
 		{
 			base.InitUI(); 
+			toggles[selectIndex].isOn = true;
+			foreach (UnityEngine.UI.Toggle toggle in toggles)
+			{// 页签同组、切换时通知（原在场景里设置）
+				toggle.group = GetComponent<ToggleGroup>();
+				toggle.onValueChanged.AddListener(OnToggleChange);
+			}
             DynamicModel.Instance.RequestDynamicInfo();
 			UserModel.instance.RequestGameBallance ();
 		}

@@ -15,6 +15,7 @@ namespace TelroNor
 			instance = this;
 			connection = new NetConnectionLorretra();
 			sceneManager = SceneManager.instance;
+			SitdownHandle.Instance.enabled = true;	// 坐下结果、重新坐下从登录起就要处理
 			DontDestroyOnLoad(gameObject);
 		}
 

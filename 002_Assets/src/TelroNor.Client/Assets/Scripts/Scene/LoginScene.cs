@@ -27,6 +27,7 @@ namespace TelroNor
 				InitGameObject();
 			}
 			base.InitUI();
+			wxLoginBtn.onClick.AddListener(WxLogin);
 			tipsText.gameObject.SetActive(false);
 			showLoginBtn(true);
 			SystemCommon.setStatusBar(true);

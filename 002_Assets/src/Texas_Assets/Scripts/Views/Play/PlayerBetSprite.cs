@@ -280,6 +280,11 @@ namespace TelroNor
         protected override void Start()
         {
             betButton.onClick.AddListener(OnClickBetBtn);
+            for (int i = 0; i < bbButons.Length; i++)
+            {
+                string index = i.ToString();
+                bbButons[i].onClick.AddListener(() => OnClickBBButton(index));
+            }
         }
 
         // Update is called once per frame

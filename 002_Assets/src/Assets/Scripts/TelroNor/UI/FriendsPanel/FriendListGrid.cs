@@ -98,7 +98,7 @@ namespace TelroNor
                 _itemChildren.RemoveAt(source.Length);
                 if (_itemRender != null)
                 {
-                    _poolManager.DestroyItem(_itemRender.gameObject);
+                    (_itemRender.data is string ? _titleItemPoolManager : _poolManager).DestroyItem(_itemRender.gameObject);
                 }
             }
 

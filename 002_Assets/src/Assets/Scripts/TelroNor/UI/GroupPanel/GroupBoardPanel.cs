@@ -52,6 +52,9 @@ namespace TelroNor
             fundPromptBtn.onClick.AddListener(()=>{
                 fundPromptGO.SetActive(!fundPromptGO.activeSelf);
             });
+            startButton.onClick.AddListener(onStartBtnClick);
+            blindSlider.onValueChanged.AddListener(delegate { OnBlindSliderChange(); });
+            timeSlider.onValueChanged.AddListener(delegate { OnTimeSliderChange(); });
 
             UpdateListZoneHandle();
             
@@ -129,6 +132,7 @@ namespace TelroNor
 
         private void OnListZoneHandler(object param1, object param2)
         {
+            hideLoading();
             UpdateListZoneHandle();
         }
         private void OnGetBallanceHandler(object param1, object pararm2)

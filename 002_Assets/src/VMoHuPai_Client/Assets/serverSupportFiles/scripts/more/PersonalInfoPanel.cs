@@ -16,6 +16,8 @@ public class PersonalInfoPanel : MainNextPanel
 	protected override void InitUI()
 	{
 		base.InitUI();
+		signText.GetComponent<Button>().onClick.AddListener(onClickSignButton);
+		backPanel = "more/morePanel";
 	}
 
 	protected override void UpdateView()

@@ -14,7 +14,7 @@ public class SaleDiamonItem : ItemRender {
     public int mFontSize = 28;
 	// Use this for initialization
 	void Start () {
-	
+		GetComponent<Button>().onClick.AddListener(onBuyDiamon);
 	}
 
 	public void onBuyDiamon()

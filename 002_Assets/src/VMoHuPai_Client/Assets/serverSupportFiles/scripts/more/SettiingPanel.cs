@@ -23,6 +23,8 @@ public class SettiingPanel : MainNextPanel
         versionText.text = "1.0.0.24"+ "";
         voiceBtn.GetComponent<SwitchItem> ().setIsOn ( SysSettingModel.instance.IsEffectVolume() );
 		pokerStyleToggles[PokerCardFactory.instance.currPokerStyle - 1].isOn = true;
+		foreach (Toggle t in pokerStyleToggles) { t.group = GetComponent<ToggleGroup>(); t.onValueChanged.AddListener(OnPokerStyleToggleChange); }
+		backPanel = "more/morePanel";
 		loginOutBtn.onClick.AddListener(() =>
 		{
 			LoginModel.instance.LoginOut();
@@ -35,11 +37,13 @@ public class SettiingPanel : MainNextPanel
 		helpBtn.onClick.AddListener(() =>
 		{
 			GameObject helpPanel = MainScene.instance.CreatePanel("more/HelpPanel");
+			helpPanel.GetComponent<AboutPanel>().eEContentType = AboutPanel.EContentType.e_Help;
 			MainScene.instance.ShowPanel(helpPanel);
 		});
         DiscBtn.onClick.AddListener(() =>
 		{
 			GameObject helpPanel = MainScene.instance.CreatePanel("more/DiscPanel");
+			helpPanel.GetComponent<AboutPanel>().eEContentType = AboutPanel.EContentType.e_DiscPanel;
 			MainScene.instance.ShowPanel(helpPanel);
 		});
 		voiceBtn.onClick.AddListener(() =>

@@ -27,6 +27,7 @@ public class SignPanel : MainNextPanel
 	protected override void InitUI()
 	{
 		base.InitUI();
+		inputText.onEndEdit.AddListener(delegate { onCommit(); });
         UserData userData = UserModel.instance.GetMyUserData();
 		if(userData!=null)
 		{
@@ -43,7 +44,7 @@ public class SignPanel : MainNextPanel
 
 	void onModifyProfile(object param1 , object param2)
 	{
-		if((int)param1 != -1)
+		if((int)param1 != 0)
 		{
 			InfoPanel.ShowInfoPanel("修改个性签名失败，请稍后再试！",InfoPanel.OK,0,true,null);
 		}

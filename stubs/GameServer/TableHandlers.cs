@@ -1,0 +1,83 @@
+// Game server stand-in: the table's requests, for the board the player is at (Boards.Current). 11 PLAYDATA carries a
+// SoMsg{nVer 3, nCmd CmdType.CMD_REQUEST_*, the request's bytes}: the dealer answers with pushes only (TableGame);
+// 26 host start, 9 stand up (leave the table), 35 stand up to watch are answered under their own ids. ReSitDown is
+// for the login: a player who logs in again while seated at a board is told (1011) to sit back down.
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using MiniGameClientProto;
+using MiniGameProtoTexas;
+using Wup.Jce;
+
+namespace GameServer
+{
+    public static class TableHandlers
+    {
+        public static void Register()
+        {
+            Handlers.On<TMsgRequestPlayData>(MSGID.MSGID_PLAYDATA, PlayData);
+            Handlers.On<TMsgRequestHostStartGame>(MSGID.MSGID_HOST_START_GAME, HostStart);
+            Handlers.On<TMsgRequestStandUp>(MSGID.MSGID_STANDUP, StandUp);
+            Handlers.On<TMsgRequestStandUp2View>(MSGID.MSGID_STANDUP2VIEW, StandUp2View);
+        }
+
+        // 登录之后：还坐在一个牌局里时推 RESITDOWN（牌局没结束 PS_PLAY），客户端随即坐回去；登录的回答发出之后再推
+        public static void ReSitDown(Session session)
+        {
+            uint uin = session.User.Uin;
+            Board board = Boards.Current(uin);
+            if (board == null || board.SeatOf(uin) < 0)
+                return;
+            TMsgReSitDown msg = new TMsgReSitDown();
+            msg.nZoneID = (short)board.ZoneId;
+            msg.nRoomID = board.RoomId;
+            msg.nTableID = board.TableId;
+            msg.nSeatID = (short)board.SeatOf(uin);
+            msg.nGameState = (short)(board.IsOver(Boards.Now()) ? 0 : (int)PlayerState.PS_PLAY);
+            Task.Delay(200).ContinueWith(_ => session.Push(MSGID.MSGID_RESITDOWN, msg));
+        }
+
+        private static JceStruct PlayData(Session session, TMsgRequestPlayData req)
+        {
+            SoMsg msg = Session.Parse<SoMsg>(req.strPlayData.ToArray());
+            Board board = Boards.Current(session.User.Uin);
+            Program.Log("uin " + session.User.Uin + " <- " + (CmdType)msg.nCmd + (board == null ? ", at no table" : ""));
+            if (board != null)
+                board.Game.Request(session, (CmdType)msg.nCmd, msg.vecMsgData.ToArray());
+            return null;
+        }
+
+        private static TMsgResponseHostStartGame HostStart(Session session, TMsgRequestHostStartGame req)
+        {
+            Board board = Boards.ByRoom(req.nRoomID);
+            if (board != null)
+                return board.Game.HostStart(session);
+            TMsgResponseHostStartGame rsp = new TMsgResponseHostStartGame();
+            rsp.nResultID = 1;
+            rsp.nRoomID = req.nRoomID;
+            return rsp;
+        }
+
+        private static TMsgResponseStandUp StandUp(Session session, TMsgRequestStandUp req)
+        {
+            Board board = Boards.ByRoom(req.nRoomID);
+            Boards.SetCurrent(session.User.Uin, null);
+            if (board != null)
+                return board.Game.StandUp(session);
+            TMsgResponseStandUp rsp = new TMsgResponseStandUp();
+            rsp.nRoomID = req.nRoomID;
+            return rsp;
+        }
+
+        private static TMsgResponseStandUp2View StandUp2View(Session session, TMsgRequestStandUp2View req)
+        {
+            Board board = Boards.ByRoom(req.nRoomID);
+            if (board != null)
+                return board.Game.StandUp2View(session);
+            TMsgResponseStandUp2View rsp = new TMsgResponseStandUp2View();
+            rsp.nResultID = 1;
+            rsp.stTableInfo = new TTableInfo();
+            rsp.stTableInfo.vecPlayerList = new List<MiniGameClientProto.TPlayerInfo>();
+            return rsp;
+        }
+    }
+}
