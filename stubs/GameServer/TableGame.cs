@@ -101,6 +101,15 @@ namespace GameServer
             timer = new Timer(_ => Tick());
         }
 
+        // 打完的各手（在牌桌的锁里取的快照）：战绩、回顾、统计从这里算
+        public List<HandRecord> FinishedHands()
+        {
+            lock (gameLock)
+            {
+                return new List<HandRecord>(Hands);
+            }
+        }
+
         private long TakenBet
         {
             get { return 200L * Board.SmallBlind; }
