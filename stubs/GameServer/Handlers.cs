@@ -27,6 +27,8 @@ namespace GameServer
             ProfileHandlers.Register();
             ShopHandlers.Register();
             VoiceHandlers.Register();
+            TableMoreHandlers.Register();
+            CareerHandlers.Register();
         }
 
         public static void On<T>(MSGID msgId, Func<Session, T, JceStruct> handler) where T : JceStruct, new()

@@ -64,7 +64,9 @@ namespace GameServer
             info.vecMsgGameData = new List<byte>();
             info.stUserProfile = new UserProfileClient.TOpenPlatProfile();
             info.stUserProfile.sNickName = profile.Name;
+            info.stUserProfile.sSignature = ProfileHandlers.Signature((uint)req.reqUid.lUin);
             info.stInfoExt = new MiniGameProtoTexas.TPlayerInfoExt();
+            Careers.AddStatistics(info, (uint)req.reqUid.lUin);
             TGetUserGameRichInfoResp rsp = new TGetUserGameRichInfoResp();
             rsp.eResult = 0;
             rsp.stUserGameInfo = info;

@@ -127,9 +127,18 @@ namespace UnityEngine.UI
         }
     }
 
-    public class Selectable : UIBehaviour
+    // 按下、抬起停在控件上（不再传给它外面的面板），同 Unity
+    public class Selectable : UIBehaviour, IPointerDownHandler, IPointerUpHandler
     {
         public bool interactable { get; set; } = true;
+
+        public virtual void OnPointerDown(PointerEventData eventData)
+        {
+        }
+
+        public virtual void OnPointerUp(PointerEventData eventData)
+        {
+        }
 
         // 父级 CanvasGroup 不可交互时也不可交互
         public virtual bool IsInteractable()

@@ -1,6 +1,4 @@
-using System.Collections.Concurrent;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using IxlaRio;
 using MiniGameClientProto;
@@ -12,7 +10,7 @@ using Xunit;
 namespace Tests.Sdk
 {
     // J41's diamond buying through the billing stand-in (PayRequester -> AppPay = PayConnector -> Billing -> the
-    // TelroNorGamePay observer on GameSystem), and J21's voice message through ApolloVoiceExternal and the voice stand-in.
+    // TelroNorGamePay observer on GameSystem). J21's voice message is in TableMore (from the table's microphone).
     [Collection("Engine")]
     public class SdkTests
     {
@@ -52,40 +50,6 @@ namespace Tests.Sdk
 
             Assert.Equal(new[] { (ModelEvent.OnMidasPayCallback, (object)(-1), (object)"支付失败"), (ModelEvent.onMidasCommonError, -1, "支付失败") },
                 heard.Events);
-        }
-
-        // J21: at a table, a second of voice recorded goes to the server as a file id, comes back to the table, is
-        // downloaded and played: the speaker mark shows at my seat while it plays, and the message is in the history.
-        [Fact]
-        public void AVoiceMessageIsSentDownloadedAndPlayedBackAtTheTable()
-        {
-            using var game = new GameDriver();
-            var received = new ConcurrentQueue<int>();
-            System.Action<int, bool> watch = (id, encrypted) => received.Enqueue(id);
-            GameServer.Session.Received += watch;
-            try
-            {
-                Tests.Table.TableTests.EnterNewBoard(game);
-                game.Click("sitDownBtns2");
-                Assert.True(game.RunUntil(() => received.Contains((int)MSGID.MSGID_GETAPOLLOUSERAUTHKEY)
-                    && game.Text("Canvas/players0/playerName") == Tests.Table.TableTests.MyName(), 5f));
-                game.RunUntil(() => false, 0.2f);
-
-                ApolloVoiceExternal.Instance.StartRecordInPlay();
-                game.RunUntil(() => false, 1.2f);
-                ApolloVoiceExternal.Instance.StopRecordInPlay();
-
-                Assert.True(game.RunUntil(() => game.Find("Canvas/players0/voiceSpeaker") != null, 3f));
-                Assert.Contains((int)MSGID.MSGID_SENDVOICEMSG, received);
-                THistoryMsg voice = ChatModel.instance.mTHistoryMsgList.Last();
-                Assert.Equal((LoginModel.instance.uin, 1), (voice.mUin, voice.iVoiceDarution));
-                Assert.True(File.Exists(voice.mMsg));
-                Assert.True(game.RunUntil(() => game.Find("Canvas/players0/voiceSpeaker") == null, 3f));
-            }
-            finally
-            {
-                GameServer.Session.Received -= watch;
-            }
         }
 
         [Fact]

@@ -182,15 +182,15 @@ namespace TelroNor
 		private void SkipToTurnData(int index)
 		{
 			var node = _playBackData.vecTGameTurnData[index];
+			if(node == null)
+			{
+				TKLog.Debug ("no round in this replay!");
+				return;
+			}
 			TKLog.Debug("infoIndex:" + infoIndex + " turnIndex:" + node.iBaseIndex);
 			if(infoIndex == node.iBaseIndex -1)
 			{
 				TKLog.Debug ("is in this turn!");
-				return;
-			}
-			if(node == null)
-			{
-				TKLog.Debug ("no round in this replay!");
 				return;
 			}
 			EventDispatcherManager.instance.FireEvent<MSGID>(MSGID.MSGID_PUSH_GAMEEVENT, ProtoUtil.JceStructToBytes(node.tViewInfo));

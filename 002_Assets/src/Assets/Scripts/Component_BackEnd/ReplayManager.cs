@@ -283,7 +283,7 @@ namespace TelroNor
                 playerStatus.nRestBet = playerData.totalChip;
                 playerStatus.bLookOn = playerData.isLookOn;
                 playerStatus.nLastActionId = playerData.lastActionCmdId;
-                playerStatus.nAllRoundsBetSum = playerData.betChip;
+                playerStatus.nAllRoundsBetSum = playerData.startChipInRound - playerData.totalChip;
                 playerStatus.nCurrentRoundBetSum = playerData.betChip;
                 playerStatus.bCanRaise = false;
                 playerStatus.vecLastActionBody = new List<byte>();

@@ -522,6 +522,7 @@ namespace TelroNor
 			}
 			else
 			{
+				playReplay.gameObject.SetActive(false);
 				ApolloVoiceExternal.Instance.StartVoiceSystem();
 			}
 

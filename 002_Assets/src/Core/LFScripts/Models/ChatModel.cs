@@ -121,14 +121,14 @@ namespace TelroNor
         
         public void addLastUseFace(string faceName){
             m_lastUseFace.Insert(0, faceName);
-            for(int i = 1;i<m_lastUseFace.Count;i++)
+            for(int i = m_lastUseFace.Count - 1;i>=1;i--)
             {
                 if(m_lastUseFace[i].Equals(faceName))
                 {
                     m_lastUseFace.RemoveAt(i);
                 }
             }
-            for(int i=5;i<m_lastUseFace.Count;i++)
+            for(int i=m_lastUseFace.Count - 1;i>=5;i--)
             {
                 m_lastUseFace.RemoveAt(i);
             }

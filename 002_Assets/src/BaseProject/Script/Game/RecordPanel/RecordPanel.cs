@@ -27,6 +27,8 @@ namespace TelroNor
                 CareerModel.instance.RequestCareerRecord(LoginModel.instance.uin, false);
             };
             dragBg.gameObject.GetComponent<RecordPanleBG>().OnHorizontalSwip = OnBgSwip;
+            dragBg.gameObject.GetComponent<RecordPanleBG>().parentPanel = gameObject;
+            backPanel = "CareerPanel";
         }
 
         public void OnBgSwip(bool isLeftSwip)

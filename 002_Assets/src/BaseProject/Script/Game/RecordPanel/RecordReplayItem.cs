@@ -136,12 +136,12 @@ namespace TelroNor
                     }
                     else
                     {
-                        InfoPanel.ShowInfoPanel("录像数据不存在~");
+                        InfoPanel.ShowInfoPanel("录像文件已损坏");
                     }
                 }
                 else
                 {
-                    InfoPanel.ShowInfoPanel("录像文件已损坏");
+                    InfoPanel.ShowInfoPanel("录像数据不存在~");
                 }
             }
         }

@@ -143,7 +143,7 @@ namespace TelroNor
                 ProtoUtil.BytesToJceStruct(File.ReadAllBytes(path), _headToHeadRsps[recordType][sortType]);
                 return _headToHeadRsps[recordType][sortType];
             }
-            return null;
+            return _headToHeadRsps[recordType][sortType];
         }
 
         public QCoroutiner RequestHeadToHead(int recordType, int sortType, int startIndex, int batchNumber)

@@ -60,6 +60,10 @@ namespace TelroNor
             costText.text = TKNumberFormat.FormatMoney(TableModel.instance.buyinChipsCost);
 
             mChangeChipBtn.interactable = TableModel.instance.IsInTable();
+            mChangeChipBtn.onClick.AddListener(OnSureButtonClick);
+            slider.onValueChanged.AddListener(delegate { OnSliderChange(); });
+            foreach (Toggle toggle in toggles)
+                toggle.onValueChanged.AddListener(delegate { OnToggleChange(); });
 
             if (Application.platform == RuntimePlatform.IPhonePlayer 
                 || Application.platform == RuntimePlatform.Android)
@@ -196,7 +200,7 @@ namespace TelroNor
                 if (shopDatasDic != null)
                 {
                     TSaleGoodsCategory category = shopDatasDic[1];
-                    List<TSaleGoodsInfo> shopItem = category.vecSaleGoodsInfo;
+                    List<TSaleGoodsInfo> shopItem = category != null ? category.vecSaleGoodsInfo : null;
 
                     if(category != null && shopItem != null)
                     {
@@ -204,7 +208,7 @@ namespace TelroNor
                     }
 
                     category = shopDatasDic[2];
-                    shopItem = category.vecSaleGoodsInfo;
+                    shopItem = category != null ? category.vecSaleGoodsInfo : null;
                     if (category != null && shopItem != null)
                     {
                         mCoinPanel.source = shopItem.ToArray();

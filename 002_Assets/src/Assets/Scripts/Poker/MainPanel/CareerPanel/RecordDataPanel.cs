@@ -82,6 +82,7 @@ namespace TelroNor {
 
 	    protected override void InitButtonEvent() {
 		    base.InitButtonEvent();
+		    foreach (Toggle toggle in toggles) toggle.onValueChanged.AddListener(OnToggleChange);
 	    }
 	    
 	    /// <summary>
