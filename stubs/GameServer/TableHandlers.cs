@@ -1,9 +1,7 @@
 // Game server stand-in: the table's requests, for the board the player is at (Boards.Current). 11 PLAYDATA carries a
 // SoMsg{nVer 3, nCmd CmdType.CMD_REQUEST_*, the request's bytes}: the dealer answers with pushes only (TableGame);
-// 26 host start, 9 stand up (leave the table), 35 stand up to watch are answered under their own ids. ReSitDown is
-// for the login: a player who logs in again while seated at a board is told (1011) to sit back down.
+// 26 host start, 9 stand up (leave the table), 35 stand up to watch are answered under their own ids.
 using System.Collections.Generic;
-using System.Threading.Tasks;
 using MiniGameClientProto;
 using MiniGameProtoTexas;
 using Wup.Jce;
@@ -18,22 +16,6 @@ namespace GameServer
             Handlers.On<TMsgRequestHostStartGame>(MSGID.MSGID_HOST_START_GAME, HostStart);
             Handlers.On<TMsgRequestStandUp>(MSGID.MSGID_STANDUP, StandUp);
             Handlers.On<TMsgRequestStandUp2View>(MSGID.MSGID_STANDUP2VIEW, StandUp2View);
-        }
-
-        // 登录之后：还坐在一个牌局里时推 RESITDOWN（牌局没结束 PS_PLAY），客户端随即坐回去；登录的回答发出之后再推
-        public static void ReSitDown(Session session)
-        {
-            uint uin = session.User.Uin;
-            Board board = Boards.Current(uin);
-            if (board == null || board.SeatOf(uin) < 0)
-                return;
-            TMsgReSitDown msg = new TMsgReSitDown();
-            msg.nZoneID = (short)board.ZoneId;
-            msg.nRoomID = board.RoomId;
-            msg.nTableID = board.TableId;
-            msg.nSeatID = (short)board.SeatOf(uin);
-            msg.nGameState = (short)(board.IsOver(Boards.Now()) ? 0 : (int)PlayerState.PS_PLAY);
-            Task.Delay(200).ContinueWith(_ => session.Push(MSGID.MSGID_RESITDOWN, msg));
         }
 
         private static JceStruct PlayData(Session session, TMsgRequestPlayData req)

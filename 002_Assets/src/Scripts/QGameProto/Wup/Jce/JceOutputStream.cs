@@ -27,7 +27,7 @@ namespace Wup.Jce
             return ms.ToArray();
         }
 
-        public void WriteHead(byte type, int tag)
+        private void WriteHead(byte type, int tag)
         {
             if (tag < 15)
             {
