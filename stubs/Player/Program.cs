@@ -256,20 +256,26 @@ namespace PlayerHost
         {
             for (Transform t = go.transform; t != null; t = t.parent)
             {
-                T[] handlers = t.gameObject.GetComponents<T>();
-                if (handlers.Length > 0)
+                if (Execute(t.gameObject, call))
                 {
-                    foreach (T h in handlers)
-                    {
-                        if (!(h is Behaviour) || ((Behaviour)(object)h).isActiveAndEnabled)
-                        {
-                            call(h);
-                        }
-                    }
                     return true;
                 }
             }
             return false;
+        }
+
+        // 只发给这个对象上的处理者，不往上传
+        private static bool Execute<T>(GameObject go, Action<T> call)
+        {
+            T[] handlers = go.GetComponents<T>();
+            foreach (T h in handlers)
+            {
+                if (!(h is Behaviour) || ((Behaviour)(object)h).isActiveAndEnabled)
+                {
+                    call(h);
+                }
+            }
+            return handlers.Length > 0;
         }
 
         private static void Click(GameObject go)
@@ -292,20 +298,28 @@ namespace PlayerHost
             input.onEndEdit.Invoke(text);
         }
 
-        // 按下，分五步拖过 (dx, dy)，松开
+        // 按下，分五步拖过 (dx, dy)，松开；拖动的事件只给最近的 IDragHandler 所在的对象，像 Unity 的 EventSystem
         private static void Drag(GameObject go, float dx, float dy)
         {
             PointerEventData data = Pointer(go);
             Send<IPointerDownHandler>(go, h => h.OnPointerDown(data));
-            Send<IInitializePotentialDragHandler>(go, h => h.OnInitializePotentialDrag(data));
-            Send<IBeginDragHandler>(go, h => h.OnBeginDrag(data));
-            for (int i = 0; i < 5; i++)
+            GameObject target = go;
+            while (target != null && target.GetComponent<IDragHandler>() == null)
             {
-                data.delta = new Vector2(dx / 5f, dy / 5f);
-                data.position += data.delta;
-                Send<IDragHandler>(go, h => h.OnDrag(data));
+                target = target.transform.parent == null ? null : target.transform.parent.gameObject;
             }
-            Send<IEndDragHandler>(go, h => h.OnEndDrag(data));
+            if (target != null)
+            {
+                Execute<IInitializePotentialDragHandler>(target, h => h.OnInitializePotentialDrag(data));
+                Execute<IBeginDragHandler>(target, h => h.OnBeginDrag(data));
+                for (int i = 0; i < 5; i++)
+                {
+                    data.delta = new Vector2(dx / 5f, dy / 5f);
+                    data.position += data.delta;
+                    Execute<IDragHandler>(target, h => h.OnDrag(data));
+                }
+                Execute<IEndDragHandler>(target, h => h.OnEndDrag(data));
+            }
             Send<IPointerUpHandler>(go, h => h.OnPointerUp(data));
         }
     }

@@ -62,7 +62,7 @@ namespace Tests.Career
             Assert.True(game.RunUntil(() => HubTests.CurrentPanel() == "CareerPanel" && game.Find("CareerDataPanel") == null, 3f));
 
             game.StopServer();
-            FriendsTests.Open(game, "CareerPanel/dataBtn", "CareerDataPanel");
+            CareerTests.OpenOpponents(game);
             Assert.True(game.RunUntil(() => CareerTests.Column(game, "opponetGrid", "nameText").SequenceEqual(new[] { "电脑" }), 2f));
             Assert.Equal(new[] { "-1" }, CareerTests.Column(game, "opponetGrid", "profitText"));
         }

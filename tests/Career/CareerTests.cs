@@ -159,11 +159,11 @@ namespace Tests.Career
             TableTests.SitAndStart(game, 0);
             // a small hand (I fold) and a big one (I go all in, the computer calls)
             Assert.True(game.RunUntil(() => TableTests.MyTurn(game), 5f));
-            game.Click("playActionBar/foldBtn");
+            game.Click("actionContainer/foldBtn");
             Assert.True(game.RunUntil(() => TableTests.Hands().Count == 1, 5f));
             // the second hand: the computer calls my big blind, my option
-            Assert.True(game.RunUntil(() => TableTests.MyTurn(game) && game.Find("playActionBar/checkBtn") != null, 10f));
-            PlayerBetSprite slider = game.Find("playActionBar/betSprite").GetComponent<PlayerBetSprite>();
+            Assert.True(game.RunUntil(() => TableTests.MyTurn(game) && game.Find("actionContainer/checkBtn") != null, 10f));
+            PlayerBetSprite slider = game.Find("actionContainer/betSprite").GetComponent<PlayerBetSprite>();
             PointerEventData touch = new PointerEventData(EventSystem.current);
             slider.OnPointerDown(touch);
             touch.position += new Vector2(0, 2000);                     // the slider pushed to its top
@@ -195,7 +195,7 @@ namespace Tests.Career
             game.Click(Rows(game, "ReplayRecordPanel/baseGrid")[0].name + "/playButton");
             Assert.True(game.RunUntil(() => Application.loadedLevelName == "PlayTexasScene_ugui", 5f));
             Assert.True(ReplayManager.Instance.IsPlayReplay);
-            Assert.True(game.RunUntil(() => game.Text("Canvas/players0/playerName") == TableTests.MyName(), 5f), string.Join("|", game.Texts()));
+            Assert.True(game.RunUntil(() => game.Text("players0/playerName") == TableTests.MyName(), 5f), string.Join("|", game.Texts()));
         }
 
         [Fact]

@@ -140,7 +140,7 @@ namespace Tests.Groups
             OpenGroupFromDynamics(game, "介绍群");
             game.Click("GroupDynamincPanel/infoButton");
             Assert.True(game.RunUntil(() => Current() == "GroupInfoPanel" && game.Text("GroupInfoPanel/memberTitle") == "成员(1)", 5f));
-            game.Click("GroupInfoPanel/modifyGroupInfoButton");
+            game.Click("groupOwnerRight/modifyGroupInfoButton");
             Assert.True(game.RunUntil(() => Current() == "ModifyGroupInfoPanel", 3f));
             Type(game, "ModifyGroupInfoPanel/modifyInput", "每周五晚八点");
             game.Click("ModifyGroupInfoPanel/mDoneButton");
@@ -168,7 +168,7 @@ namespace Tests.Groups
             OpenGroupFromDynamics(game, "管理群");
             game.Click("GroupDynamincPanel/infoButton");
             Assert.True(game.RunUntil(() => Current() == "GroupInfoPanel" && game.Text("GroupInfoPanel/memberTitle") == "成员(3)", 5f));
-            game.Click("GroupInfoPanel/memeberManagerButton");
+            game.Click("groupOwnerRight/memeberManagerButton");
             Assert.True(game.RunUntil(() => Current() == "GroupMemberManagerPanle" && Member(game, third.Uin) != null, 5f));
             Assert.Equal(TelroNor.LGame.GROUP_POSITION_HOST, Member(game, LoginModel.instance.uin).transform.Find("positionText").GetComponent<Text>().text);
 
@@ -198,7 +198,7 @@ namespace Tests.Groups
             OpenGroupFromDynamics(game, "好友群");
             game.Click("GroupDynamincPanel/infoButton");
             Assert.True(game.RunUntil(() => Current() == "GroupInfoPanel" && game.Text("GroupInfoPanel/memberTitle") == "成员(1)", 5f));
-            game.Click("GroupInfoPanel/memeberManagerButton");
+            game.Click("groupOwnerRight/memeberManagerButton");
             Assert.True(game.RunUntil(() => Current() == "GroupMemberManagerPanle", 3f));
             game.Click("GroupMemberManagerPanle/addMemberButton");
             Assert.True(game.RunUntil(() => Current() == "AddGroupMemeberPanel" && game.Find("friendList/prefab(Clone)/checkToggle") != null, 5f));

@@ -48,6 +48,7 @@ namespace Tests.Hub
         {
             using var game = new GameDriver();
             EnterHub(game);
+            Assert.Null(game.Find("RecordPanel"));                          // the game history waits to be asked for
             game.Click("Canvas/bottomPanel/toggles0");
             Assert.True(game.RunUntil(() => CurrentPanel() == "DynamicPanel", 3f));
             Assert.Null(game.Find("Canvas/GroupMainPanel"));
@@ -61,6 +62,20 @@ namespace Tests.Hub
             Assert.True(game.RunUntil(() => CurrentPanel() == "GroupMainPanel" && game.Find("GroupBoardPanel") == null, 3f));
             Assert.NotNull(game.Find("Canvas/GroupMainPanel/createBtn"));
             Assert.True(game.Find("Canvas/bottomPanel/toggles2").GetComponent<Toggle>().isOn);
+
+            // a board beyond my coins (50/100): the shop, back to the create panel, back to the list
+            game.Click("GroupMainPanel/createBtn");
+            Assert.True(game.RunUntil(() => CurrentPanel() == "GroupBoardPanel", 3f));
+            game.Find("GroupBoardPanel/blindSlider").GetComponent<Slider>().value = 3;
+            EngineHost.Tick();
+            game.Click("GroupBoardPanel/startButton");
+            Assert.True(game.RunUntil(() => game.Text("InfoPanel/Text") == "您金币不足，请购买金币？", 5f));
+            game.Click("InfoPanel/OK");
+            Assert.True(game.RunUntil(() => CurrentPanel() == "more/shopPanel", 3f));
+            game.Click("more/shopPanel/returnBtn");
+            Assert.True(game.RunUntil(() => CurrentPanel() == "GroupBoardPanel", 3f));
+            game.Click("GroupBoardPanel/returnBtn");
+            Assert.True(game.RunUntil(() => CurrentPanel() == "GroupMainPanel" && game.Find("GroupBoardPanel") == null, 3f));
         }
 
         [Fact]

@@ -14,7 +14,7 @@ namespace Tests.Table
     [Collection("Engine")]
     public class TableRuleTests
     {
-        private const string Me = "Canvas/players0/";
+        private const string Me = "players0/";
 
         [Fact]
         public void WhenMyTimeIsUpIFoldFacingABetAndCheckOtherwise()
@@ -51,8 +51,8 @@ namespace Tests.Table
             // small blind paid, 2 left: the minimum raise (to 4) is more than I have, so no slider, an all-in button
             Assert.True(game.RunUntil(() => MyTurn(game), 8f));
             Assert.Equal("2", game.Text(Me + "totalMoney"));
-            Assert.Null(game.Find("playActionBar/betSprite"));
-            game.Click("playActionBar/allinBtn");
+            Assert.Null(game.Find("actionContainer/betSprite"));
+            game.Click("actionContainer/allinBtn");
             Assert.True(game.RunUntil(() => game.Find(Me + "mAction4") != null, 2f));      // the all-in badge
             Assert.True(game.RunUntil(() => Hands().Count == 1, 8f));
             HandRecord.ActionRecord allin = Hands()[0].Actions.First(a => a.Uin == LoginModel.instance.uin && !a.Blind);

@@ -19,7 +19,7 @@ namespace Tests.Table
     public class TableTests
     {
         // seat views: players0 is always me once seated
-        private const string Me = "Canvas/players0/";
+        private const string Me = "players0/";
 
         // the hub's create-board panel, its start button, then the table (watching, not seated yet)
         internal static void EnterNewBoard(GameDriver game)
@@ -48,6 +48,12 @@ namespace Tests.Table
             Assert.True(game.RunUntil(() => game.Text(Me + "playerName") == MyName(), 3f));
             game.Click("Canvas/startButton");
             Assert.True(game.RunUntil(() => MyBoard().Game.Hands.Count > 0 || MyTurn(game) || game.Find(Me + "cardTypeContainer") != null, 8f));
+        }
+
+        // an action the bar offers (fold, check, call, all-in, a quick bet), or null when it offers none
+        internal static GameObject ActionButton(GameDriver game)
+        {
+            return new[] { "foldBtn", "checkBtn", "callBtn", "allinBtn", "defaultBetBtns0" }.Select(game.Find).FirstOrDefault(b => b != null);
         }
 
         internal static bool MyTurn(GameDriver game)
@@ -102,18 +108,21 @@ namespace Tests.Table
             Assert.Equal("1/2", game.Text("roomInfoText1"));
             Assert.Equal(MyBoard().Password, game.Text("roomInfoText2"));
             Assert.Equal("暂未开始", game.Text("roomInfoText3"));
-            Assert.Equal("电脑", game.Text("Canvas/players4/playerName"));
+            Assert.Equal("电脑", game.Text("players4/playerName"));
             Assert.Null(game.Find("sitDownBtns4"));
+            Assert.Null(ActionButton(game));                                // watching: nothing to act with
             game.Click("sitDownBtns2");
             // seated at seat 2 the table turns: I am at the bottom, the computer (seat 4) two places on
             Assert.True(game.RunUntil(() => game.Text(Me + "playerName") == MyName() && game.Text(Me + "totalMoney") == "200", 3f));
             Assert.Equal(2, MyBoard().SeatOf(LoginModel.instance.uin));
-            Assert.Equal("电脑", game.Text("Canvas/players2/playerName"));
+            Assert.Equal("电脑", game.Text("players2/playerName"));
             Assert.Null(game.Find("sitDownBtns0"));
+            Assert.Null(ActionButton(game));                                // not started yet
 
             // J15: the host starts; two cards come to me face up with their hand type
             game.Click("Canvas/startButton");
             Assert.True(game.RunUntil(() => MyTurn(game), 8f));
+            Assert.NotNull(ActionButton(game));
             Assert.Null(game.Find("Canvas/startButton"));
             Assert.NotEqual("暂未开始", game.Text("roomInfoText3"));
             Assert.True(game.RunUntil(() => game.Find(Me + "cardTypeContainer") != null, 3f));
@@ -122,7 +131,10 @@ namespace Tests.Table
             PokerCard[] mine = game.Find(Me + "pokerCardGroup").GetComponentsInChildren<PokerCard>();
             Assert.Equal(2, mine.Length);
 
-            // I call or check on every street until the hand is over
+            // I call or check on every street until the hand is over; while the computer thinks I have no actions
+            game.Click(game.Find("actionContainer/checkBtn") != null ? "actionContainer/checkBtn" : "actionContainer/callBtn");
+            Assert.True(game.RunUntil(() => !MyTurn(game), 2f));
+            Assert.Null(ActionButton(game));
             PlayOut(game, 1);
             HandRecord hand = Hands()[0];
             HandRecord.PlayerResult me = hand.Players.First(p => p.Uin == LoginModel.instance.uin);
@@ -132,10 +144,10 @@ namespace Tests.Table
 
             // J17: the showdown names the winner with his hand type, and the pot goes to him
             HandRecord.PlayerResult winner = hand.Players.First(p => p.Uin == hand.Winners[0]);
-            string winnerSeat = winner.Uin == me.Uin ? Me : "Canvas/players2/";
+            string winnerSeat = winner.Uin == me.Uin ? Me : "players2/";
             Assert.True(game.RunUntil(() => (game.Text(winnerSeat + "playerName") ?? "").EndsWith("赢"), 8f));
             Assert.True(game.RunUntil(() => game.Text(Me + "totalMoney") == me.EndChips.ToString()
-                && game.Text("Canvas/players2/totalMoney") == hand.Players.First(p => p.Uin != me.Uin).EndChips.ToString(), 5f));
+                && game.Text("players2/totalMoney") == hand.Players.First(p => p.Uin != me.Uin).EndChips.ToString(), 5f));
             Assert.Equal(5, hand.PublicCards.Count);
             Assert.NotEqual(me.StartChips, me.EndChips);
         }
@@ -149,7 +161,7 @@ namespace Tests.Table
             SitAndStart(game, 0);
             // first hand: I am the small blind and fold; the hand is over, the blinds go to the computer
             Assert.True(game.RunUntil(() => MyTurn(game), 5f));
-            game.Click("playActionBar/foldBtn");
+            game.Click("actionContainer/foldBtn");
             Assert.True(game.RunUntil(() => Hands().Count == 1, 3f));
             Assert.NotNull(game.Find(Me + "mAction3"));                   // the fold badge on my seat
             HandRecord.PlayerResult me = Hands()[0].Players.First(p => p.Uin == LoginModel.instance.uin);
@@ -159,8 +171,8 @@ namespace Tests.Table
 
             // second hand: the computer calls my big blind; I pull the raise slider below its bottom: it shows the
             // minimum raise (to 4), and that is what the server gets
-            Assert.True(game.RunUntil(() => MyTurn(game) && game.Find("playActionBar/checkBtn") != null, 10f));
-            PlayerBetSprite slider = game.Find("playActionBar/betSprite").GetComponent<PlayerBetSprite>();
+            Assert.True(game.RunUntil(() => MyTurn(game) && game.Find("actionContainer/checkBtn") != null, 10f));
+            PlayerBetSprite slider = game.Find("actionContainer/betSprite").GetComponent<PlayerBetSprite>();
             PointerEventData touch = new PointerEventData(EventSystem.current);
             slider.OnPointerDown(touch);
             touch.position += new Vector2(0, -200);
@@ -193,7 +205,7 @@ namespace Tests.Table
             Assert.Equal(-1, MyBoard().SeatOf(LoginModel.instance.uin));
             Assert.Contains(LoginModel.instance.uin, MyBoard().Watchers);
             Assert.DoesNotContain(game.Texts(), t => t == MyName());
-            Assert.Equal("电脑", game.Text("Canvas/players1/playerName"));
+            Assert.Equal("电脑", game.Text("players1/playerName"));
 
             // the menu's first button: out of the table, back to the hub
             Board board = MyBoard();
@@ -219,7 +231,7 @@ namespace Tests.Table
             Assert.True(game.RunUntil(() => game.Text(Me + "mHeadThinkEffectText") == TableGame.ThinkSeconds.ToString(), 3f));
             Assert.True(game.RunUntil(() => game.Text("mThinktimeText") == TableGame.ThinkCost.ToString(), 3f));
 
-            game.Click("playActionBar/foldBtn");
+            game.Click("actionContainer/foldBtn");
             Assert.True(game.RunUntil(() => game.Find("mShowLeftBtn") != null && Hands().Count == 1, 5f));
             game.Click("mShowLeftBtn");
             // the others see my left card: "亮牌" on my seat, and the server keeps what I showed
@@ -235,7 +247,7 @@ namespace Tests.Table
                 if (Hands().Count >= hands)
                     return true;
                 if (MyTurn(game))
-                    game.Click(game.Find("playActionBar/checkBtn") != null ? "playActionBar/checkBtn" : "playActionBar/callBtn");
+                    game.Click(game.Find("actionContainer/checkBtn") != null ? "actionContainer/checkBtn" : "actionContainer/callBtn");
                 return false;
             }, 20f));
         }

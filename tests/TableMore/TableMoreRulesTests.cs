@@ -17,7 +17,7 @@ namespace Tests.TableMore
     [Collection("Engine")]
     public class TableMoreRulesTests
     {
-        private const string Me = "Canvas/players0/";
+        private const string Me = "players0/";
 
         [Fact]
         public void LinesAndMagicFacesGoOnlyToTheOthersAtTheSameTable()
@@ -38,7 +38,8 @@ namespace Tests.TableMore
 
             // a magic face (0: the bomb) thrown at me from the next seat: its parts fly to my seat
             Assert.Equal(0, Interact(mate, LoginModel.instance.uin, 0).iResult);
-            Assert.True(game.RunUntil(() => game.Find("Canvas/(Clone)") != null, 2f));
+            Assert.True(game.RunUntil(() => game.Find("Canvas/seat0/boom_fly(Clone)") != null && game.Find("Canvas/seat0/boom_enlarge(Clone)") != null, 2f));
+            Assert.True(game.RunUntil(() => game.Find("Canvas/seat0/boom_animal(Clone)") != null, 3f));   // then the animal
         }
 
         private static TMsgResponseInteract Interact(ProtoClient who, uint dst, int id)
@@ -84,6 +85,7 @@ namespace Tests.TableMore
 
             // 130000 coins cost my 100 diamonds; the second time there are none left: off to the diamonds' tab
             game.Click("shopBtn");
+            game.Click("ShopPanel(Clone)/toggles1");
             Assert.True(game.RunUntil(() => CareerTests.Rows(game, "mCoinPanel").Length == 3, 3f));
             string[] answers = { "购买成功", "您的钻石不足，是否马上购买钻石？" };
             foreach (string answer in answers)
@@ -97,14 +99,16 @@ namespace Tests.TableMore
             Assert.Equal(0, Profiles.Get(LoginModel.instance.uin).Diamonds);
             Assert.True(game.Find("ShopPanel(Clone)/toggles0").GetComponent<Toggle>().isOn);
             Assert.NotNull(game.Find("ShopPanel(Clone)/togglePanels0"));
+            Assert.Null(game.Find("ShopPanel(Clone)/togglePanels1"));
         }
 
         private static void BuyChips(GameDriver game, int step)
         {
             game.Click("shopBtn");
-            Assert.True(game.RunUntil(() => game.Find("ShopPanel(Clone)/slider") != null, 2f));
-            game.Find("ShopPanel(Clone)/slider").GetComponent<Slider>().value = step;
-            game.Click("ShopPanel(Clone)/mChangeChipBtn");
+            game.Click("ShopPanel(Clone)/toggles2");
+            Assert.True(game.RunUntil(() => game.Find("ShopPanel(Clone)/togglePanels2/slider") != null, 2f));
+            game.Find("ShopPanel(Clone)/togglePanels2/slider").GetComponent<Slider>().value = step;
+            game.Click("ShopPanel(Clone)/togglePanels2/mChangeChipBtn");
         }
 
         [Fact]

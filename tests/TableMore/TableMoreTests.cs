@@ -21,7 +21,7 @@ namespace Tests.TableMore
     [Collection("Engine")]
     public class TableMoreTests
     {
-        private const string Me = "Canvas/players0/";
+        private const string Me = "players0/";
 
         // a second player on his own link takes the first free seat of my board
         internal static ProtoClient SeatOther(GameDriver game, string openId)
@@ -41,10 +41,10 @@ namespace Tests.TableMore
             return other;
         }
 
-        // the seat view ("Canvas/playersN/") showing that player's name
+        // the seat view ("playersN/") showing that player's name
         internal static string SeatView(GameDriver game, uint uin)
         {
-            return Enumerable.Range(0, 9).Select(i => "Canvas/players" + i + "/").FirstOrDefault(v => game.Text(v + "playerName") == "玩家" + uin);
+            return Enumerable.Range(0, 9).Select(i => "players" + i + "/").FirstOrDefault(v => game.Text(v + "playerName") == "玩家" + uin);
         }
 
         internal static TMsgResponseTalkOnTable Say(ProtoClient who, string msg)
@@ -84,7 +84,7 @@ namespace Tests.TableMore
                 game.Click("faceButton");
                 Assert.True(game.RunUntil(() => game.Find("faceContainerGrid/bang") != null, 2f));
                 game.Click("faceContainerGrid/bang");
-                Assert.True(game.RunUntil(() => game.Find("Canvas/bang(Clone)") != null, 2f));
+                Assert.True(game.RunUntil(() => game.Find("Canvas/seat0/bang(Clone)") != null, 2f));
                 Assert.Equal("/bang", ChatModel.instance.m_lastUseFace[0]);
                 Assert.True(game.RunUntil(() => received.Count(id => id == (int)MSGID.MSGID_TALKONTABLE) == 2, 2f));
 
@@ -153,14 +153,18 @@ namespace Tests.TableMore
             long coins = me.Balance;
             // chips: the first step of the slider, one more buy-in, paid in coins
             game.Click("shopBtn");
-            Assert.True(game.RunUntil(() => game.Find("ShopPanel(Clone)/mChangeChipBtn") != null, 2f));
-            Assert.Equal(new[] { "200", "400", "600" }, Enumerable.Range(0, 3).Select(i => game.Text("ShopPanel(Clone)/moneyTexts" + i)));
-            game.Click("ShopPanel(Clone)/mChangeChipBtn");
+            Assert.True(game.RunUntil(() => game.Find("ShopPanel(Clone)/togglePanels0/mDiamonPanel") != null, 2f));      // the first tab
+            Assert.Null(game.Find("ShopPanel(Clone)/togglePanels2/mChangeChipBtn"));
+            game.Click("ShopPanel(Clone)/toggles2");
+            Assert.Null(game.Find("ShopPanel(Clone)/togglePanels0/mDiamonPanel"));
+            Assert.Equal(new[] { "200", "400", "600" }, Enumerable.Range(0, 3).Select(i => game.Text("ShopPanel(Clone)/togglePanels2/moneyTexts" + i)));
+            game.Click("ShopPanel(Clone)/togglePanels2/mChangeChipBtn");
             Assert.True(game.RunUntil(() => game.Text(Me + "totalMoney") == "400" && game.Find("ShopPanel(Clone)") == null, 3f));
             Assert.Equal(coins - 200, me.Balance);
 
             // coins: 10000 for 10 diamonds
             game.Click("shopBtn");
+            game.Click("ShopPanel(Clone)/toggles1");
             Assert.True(game.RunUntil(() => game.Text("mCoinPanel/prefab(Clone)/mPrice") == "10", 3f));
             game.Click("mCoinPanel/prefab(Clone)");
             Assert.Equal("您确定以<color=#ec9600> 10 </color>钻石购买<color=#ec9600> 1万金币？</color>", game.Text("InfoPanel/Text"));
@@ -170,6 +174,7 @@ namespace Tests.TableMore
             game.Click("InfoPanel/OK");
 
             // diamonds: 60 for 6 yuan through the billing SDK, which does not pay
+            game.Click("ShopPanel(Clone)/toggles0");
             game.Click("mDiamonPanel/prefab(Clone)");
             Assert.StartsWith("您确定以<color=#ec9600> ￥6 </color>购买", game.Text("InfoPanel/Text"));
             game.Click("InfoPanel/OK");
@@ -265,7 +270,7 @@ namespace Tests.TableMore
         internal static string WinnerView(GameDriver game, HandRecord hand)
         {
             return hand.Winners[0] == LoginModel.instance.uin ? Me
-                : Enumerable.Range(0, 9).Select(i => "Canvas/players" + i + "/").First(v => game.Text(v + "playerName") == "电脑");
+                : Enumerable.Range(0, 9).Select(i => "players" + i + "/").First(v => game.Text(v + "playerName") == "电脑");
         }
 
         [Fact]
