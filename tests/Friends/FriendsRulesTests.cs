@@ -44,6 +44,18 @@ namespace Tests.Friends
         }
 
         [Fact]
+        public void AskingOneselfAsAFriendShowsTheRefusal()
+        {
+            using var game = new GameDriver();
+            game.LoginToMain();
+            OpenTab(game, 1, "ContactsPanel");
+            Open(game, "findFriendButton", "FindFriendPanel");
+            Type(game, "FindFriendPanel/textInput", LoginModel.instance.uin.ToString());
+            Tap(game, "resultList/prefab(Clone)/clickButton");
+            Assert.True(game.RunUntil(() => Shows(game, "InfoPanel/Text", "查找失败：查无此人"), 5f));
+        }
+
+        [Fact]
         public void CoinsTheDiamondsDoNotCoverAreRefused()
         {
             using var game = new GameDriver();

@@ -56,6 +56,11 @@ namespace Tests.Login
             // the key exchange in plain, then the login sealed with the session key
             Assert.Equal(new[] { ((int)MSGID.MSGID_AUTHEN_GET_RSA_PUK, false), ((int)MSGID.MSGID_AUTHEN_GET_SIG, false), ((int)MSGID.MSGID_LOGIN, true) }, received);
 
+            // left open past the link's 30 s receive time-out: the link comes back and logs in again, still one agreement
+            received = Watch(() => game.RunUntil(() => false, 33f));
+            Assert.Contains(((int)MSGID.MSGID_LOGIN, true), received);
+            Assert.Single(game.Texts(), t => t == "用户协议");
+
             game.Click("BigInfoPanel/OK");
             Assert.True(game.RunUntil(() => Application.loadedLevelName == "MainScen_ugui", 10f));
         }

@@ -36,6 +36,7 @@ namespace TelroNor
         {
             base.InitEvent(dic);
             dic.Add(IxlaRio.ModelEvent.OnFindFriendAndGroup, OnFindHandler);
+            dic.Add(IxlaRio.ModelEvent.OnAddFriendToList, (param1, param2) => { if ((short)param1 != 0) OnFindHandler(param1, param2); });
         }
 
         void OnFindHandler(object param1, object param2)

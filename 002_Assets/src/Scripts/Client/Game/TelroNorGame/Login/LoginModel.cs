@@ -191,6 +191,10 @@ namespace TelroNor
                 return;
             }
             TimerManager.instance.ClearTimeout(mLoginTimer);
+            if (loginStatus == LoginStatus.LOGINED)
+            {   // 断线重连后的重新登录：连接恢复即可，首次登录做过的不再做
+                return;
+            }
             uin = (uint)rsp.lUin;      // 之后才建 User/Friend/Group 等模型，它们按 uin 建目录
             loginStatus = LoginStatus.LOGINED;
             EventDispatcherManager.instance.FireEvent<ModelEvent>(ModelEvent.Login, 0);
