@@ -106,7 +106,8 @@ namespace UnityEngine
                 {
                     StartIfNeeded(mb);
                 }
-                foreach (MonoBehaviour mb in s_Behaviours.ToArray())
+                // 像 Unity：这一帧的 Update 只给更新开始时已激活的脚本，更新中才激活的下一帧再 Update
+                foreach (MonoBehaviour mb in s_Behaviours.FindAll(b => b.isActiveAndEnabled))
                 {
                     StartIfNeeded(mb);
                     if (mb.m_Started && mb.isActiveAndEnabled)

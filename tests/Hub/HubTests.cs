@@ -76,6 +76,13 @@ namespace Tests.Hub
             Assert.True(game.RunUntil(() => CurrentPanel() == "GroupBoardPanel", 3f));
             game.Click("GroupBoardPanel/returnBtn");
             Assert.True(game.RunUntil(() => CurrentPanel() == "GroupMainPanel" && game.Find("GroupBoardPanel") == null, 3f));
+
+            // Escape on the password panel: back to the list, not the list's own "quit?" prompt
+            game.Click("GroupMainPanel/passwordBtn");
+            Assert.True(game.RunUntil(() => CurrentPanel() == "GroupBoardPasswordPanel", 3f));
+            EngineHost.PressKey(KeyCode.Escape);
+            Assert.True(game.RunUntil(() => CurrentPanel() == "GroupMainPanel", 3f));
+            Assert.Null(game.Find("InfoPanel"));
         }
 
         [Fact]
