@@ -72,6 +72,7 @@ namespace Tests.Career
             Assert.Equal("0", game.Text("allinPanel/allinCountText"));
             Assert.Equal(5, game.Find("personalContainer/pokerCardGroup").GetComponentsInChildren<PokerCard>().Length);
             Assert.Null(game.Find("personalContainer/noCardTypeText"));
+            Assert.Null(game.Find("CareerDataPanel/togglePanels1"));             // the first tab only
         }
 
         [Fact]
@@ -86,7 +87,7 @@ namespace Tests.Career
             OpenCareer(game);
             OpenOpponents(game);
 
-            Assert.Null(game.Find("CareerDataPanel/togglePanels0"));             // the statistics' page gives way
+            Assert.Null(game.Find("CareerDataPanel/togglePanels0/personalContainer"));   // the statistics' page gives way
             string computer = "电脑", him = "玩家" + other.Uin;
             Assert.True(game.RunUntil(() => Column(game, "opponetGrid", "nameText").SequenceEqual(new[] { him, computer }), 5f));
             Assert.Equal(new[] { "0", "-2" }, Column(game, "opponetGrid", "profitText"));

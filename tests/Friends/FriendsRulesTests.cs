@@ -44,12 +44,15 @@ namespace Tests.Friends
         }
 
         [Fact]
-        public void AskingOneselfAsAFriendShowsTheRefusal()
+        public void AnUnknownNumberFindsNothingAndAskingOneselfAsAFriendShowsTheRefusal()
         {
             using var game = new GameDriver();
             game.LoginToMain();
             OpenTab(game, 1, "ContactsPanel");
             Open(game, "findFriendButton", "FindFriendPanel");
+            Assert.Null(game.Find("FindFriendPanel/noFindResultText"));
+            Type(game, "FindFriendPanel/textInput", "99999");
+            Assert.True(game.RunUntil(() => Shows(game, "FindFriendPanel/noFindResultText", "没有找到相关结果"), 5f));
             Type(game, "FindFriendPanel/textInput", LoginModel.instance.uin.ToString());
             Tap(game, "resultList/prefab(Clone)/clickButton");
             Assert.True(game.RunUntil(() => Shows(game, "InfoPanel/Text", "查找失败：查无此人"), 5f));

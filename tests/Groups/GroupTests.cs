@@ -172,6 +172,7 @@ namespace Tests.Groups
             Assert.True(game.RunUntil(() => Current() == "GroupMemberManagerPanle" && Member(game, third.Uin) != null, 5f));
             Assert.Equal(TelroNor.LGame.GROUP_POSITION_HOST, Member(game, LoginModel.instance.uin).transform.Find("positionText").GetComponent<Text>().text);
 
+            Assert.Empty(new[] { "delButton", "setManagerButton", "delManagerButton" }.Where(b => Member(game, other.Uin).transform.Find(b).gameObject.activeSelf));
             Tap(Member(game, other.Uin).transform.Find("operatButton").gameObject);
             Tap(Member(game, other.Uin).transform.Find("setManagerButton").gameObject);
             Assert.True(game.RunUntil(() => Member(game, other.Uin).transform.Find("positionBg").gameObject.activeSelf
@@ -232,6 +233,8 @@ namespace Tests.Groups
             Assert.True(game.RunUntil(() => Current() == "GroupInfoPanel" && game.Text("GroupInfoPanel/groupNameText") == "公开群", 5f));
             Assert.Null(game.Find("GroupInfoPanel/exitButton"));    // not a member: apply, no leaving, no sharing
             Assert.Null(game.Find("GroupInfoPanel/shareButton"));
+            Assert.Null(game.Find("memeberManagerButton"));                    // nor the owner's buttons
+            Assert.Null(game.Find("modifyGroupInfoButton"));
             game.Click("GroupInfoPanel/applyButton");
             Assert.True(game.RunUntil(() => game.Text("InfoPanel/Text") == "申请成功，请等待对方通过你的申请。", 5f));
             var notices = other.Transmit<TMsgResponeAddrBookGroupNotify>(MSGID.MSGID_ADDRESSBOOK_GROUP_NOTIFY, new TMsgRequestAddrBookGroupNotify());

@@ -281,6 +281,7 @@ namespace Tests.TableMore
             HandRecord hand = RecordAndPlayBack(game);
             string winner = WinnerView(game, hand);
             Assert.NotNull(game.Find("playReplay/pauseButton"));
+            Assert.Null(game.Find("playReplay/playButton"));                 // it plays: only the pause shows
             Assert.Null(game.Find("Canvas/startButton"));
             Assert.True(game.RunUntil(() => Faces(game, "Canvas/publicCardsView").Length == 5 && (game.Text(winner + "playerName") ?? "").EndsWith("赢"), 10f));
             Assert.Equal(hand.PublicCards.Select(TableTests.Face), Faces(game, "Canvas/publicCardsView"));
