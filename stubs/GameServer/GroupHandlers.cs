@@ -382,7 +382,7 @@ namespace GameServer
             return rsp;
         }
 
-        // 动态：没看的通知一条（iType 0），有新消息或有未读的群各一条（iType 1, iKey1 群号）
+        // 动态：没看的通知一条（iType 0），每个群一条（iType 1, iKey1 群号：最后一条消息、未读数），客户端只留最后一次的回答
         private static TMsgResponeAddrBookDynamic Dynamics(Session session, TMsgRequestAddrBookDynamic req)
         {
             uint uin = session.User.Uin;
@@ -408,7 +408,7 @@ namespace GameServer
                 long read = Groups.Read(uin, group.Id.ToString());
                 int unread = group.Messages.Count(m => m.Seq > read && m.Sender != uin);
                 GroupMessage last = group.Messages.LastOrDefault();
-                if (last == null || (last.Seq <= req.lLastTime && unread == 0))
+                if (last == null)
                     continue;
                 TDynamicMessage dynamic = new TDynamicMessage();
                 dynamic.iType = 1;

@@ -4,7 +4,8 @@
 // streets with the next thinker, call amount and raise limits, a time-out that checks or folds for a player who does
 // not answer, and the finish: the winners by TexasHoldUtil (HandRank), main and side pots, the chips. The next hand
 // starts when every seated player has asked for it (CMD_REQUEST_USER_START_GAME after his finish animation) or
-// NextHandSeconds passed; once the board's time is up the table closes (EV_GAMECLOSE, kicked with reason 1100).
+// NextHandSeconds passed; once the board's time is up the table closes (EV_GAMECLOSE, kicked with reason 1100) and
+// the chips of everyone who sat there go back to his coins.
 // Everything a player sees goes out as MSGID_PUSH_GAMEEVENT{SoMsg{nVer 3, nCmd CmdType.CMD_NOTIFY_*}} to the seated
 // players and watchers; seats change by MSGID_PUSH_ROOMEVENT, watchers by MSGID_PUSH_VIEWEVENT. Each hand is kept in
 // Hands (HandRecord). All state is guarded by one lock; the timer and the links' threads call in.
@@ -562,7 +563,7 @@ namespace GameServer
                 Due(ref nextHandDue, NextHandSeconds * 1000);
         }
 
-        // 时长到了：牌局结束，告诉桌上的人各自的输赢，请他们离开（1100）
+        // 时长到了：牌局结束，各人的筹码换回金币，告诉桌上的人各自的输赢，请他们离开（1100）
         private void Close()
         {
             closed = true;
@@ -573,6 +574,11 @@ namespace GameServer
                 lUin = s.Uin, gameNickName = Profiles.Get(s.Uin).Name, buyinChips = (int)s.BuyIn,
                 roundCoin = (int)(s.Chips + s.Pending - s.BuyIn), roundCoinHistory = (int)(s.Chips + s.Pending - s.BuyIn),
             }).ToList();
+            foreach (Seat s in players.Values.Where(s => !s.Computer))
+            {
+                Profiles.Get(s.Uin).Balance += s.Chips + s.Pending;    // 桌上的筹码（坐着、站起、走了的）换回金币
+                s.Chips = s.Pending = 0;
+            }
             PushRoom(ROOM_EVENTID.EV_GAMECLOSE, -1, Board.Owner, data, 0);
             PushRoom(ROOM_EVENTID.EV_BEKICKED, -1, Board.Owner, new TKickedReason { nReasonID = 1100 }, 0);
             Program.Log("board " + Board.Id + " closed");

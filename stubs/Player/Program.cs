@@ -15,11 +15,13 @@ namespace PlayerHost
 {
     public static class Program
     {
-        private const string Help = "commands: show | click PATH | type PATH TEXT | toggle PATH | drag PATH DX DY | key escape | wait SECONDS | quit"
+        private const string Help = "commands: show | click PATH | type PATH TEXT | toggle PATH | drag PATH DX DY | press PATH SECONDS | key escape | wait SECONDS | quit"
             + "\nPATH: a hierarchy path A/B/C, its last parts, or an object name; PATH#N picks the N-th match in show order";
 
         // 读标准输入的线程把行排进队列；读完放一个 null
         private static readonly BlockingCollection<string> s_Lines = new BlockingCollection<string>();
+        // press 按住的对象：等待结束时松开
+        private static Action s_Release;
 
         public static int Main(string[] args)
         {
@@ -41,6 +43,19 @@ namespace PlayerHost
                 if (clock.Elapsed.TotalSeconds >= waitUntil)
                 {
                     string line;
+                    if (s_Release != null)
+                    {
+                        Action release = s_Release;
+                        s_Release = null;
+                        try
+                        {
+                            release();
+                        }
+                        catch (Exception e)
+                        {
+                            Console.WriteLine("error: " + e);
+                        }
+                    }
                     if (inputDone)
                     {
                         break;
@@ -111,6 +126,10 @@ namespace PlayerHost
                         string[] d = line.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                         Drag(Find(d[1]), float.Parse(d[2], CultureInfo.InvariantCulture), float.Parse(d[3], CultureInfo.InvariantCulture));
                         return 0;
+                    case "press":
+                        double held = double.Parse(w[2], CultureInfo.InvariantCulture);
+                        Press(Find(w[1]));
+                        return held;
                     case "key":
                         EngineHost.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), w[1], true));
                         return 0;
@@ -290,6 +309,14 @@ namespace PlayerHost
             input.text = text;
             input.DeactivateInputField();
             input.onEndEdit.Invoke(text);
+        }
+
+        // 按下，帧照跑，等待结束时松开
+        private static void Press(GameObject go)
+        {
+            PointerEventData data = Pointer(go);
+            Send<IPointerDownHandler>(go, h => h.OnPointerDown(data));
+            s_Release = () => Send<IPointerUpHandler>(go, h => h.OnPointerUp(data));
         }
 
         // 按下，分五步拖过 (dx, dy)，松开

@@ -75,6 +75,7 @@ namespace Tests.Groups
             using var other = new ProtoClient("groups-other");
             Hub.HubTests.EnterHub(game);
             int groupId = GroupWith(other, "夜猫子");
+            GroupWith(other, "早鸟");                                          // a group I never open
             Say(other, groupId, "有人吗");
             Assert.True(game.RunUntil(() => game.Text("Canvas/bottomPanel/redPointGO/mText") == "1", 5f));
             OpenTab(game, 0, "DynamicPanel");
@@ -94,6 +95,13 @@ namespace Tests.Groups
             Tap(row.transform.Find("deleteButton").gameObject);
             Assert.True(game.RunUntil(() => Row(game, "DynamicPanel/dynamincList", "夜猫子") == null, 3f));
             Assert.Empty(DynamicModel.Instance.dynamicList.Where(d => d.iKey1 == groupId));
+
+            // another line brings a second feed answer; the unopened group's item stays through it and two tab switches
+            Say(other, groupId, "还在吗");
+            Assert.True(game.RunUntil(() => Row(game, "DynamicPanel/dynamincList", "夜猫子") != null, 5f));
+            OpenTab(game, 1, "ContactsPanel");
+            OpenTab(game, 0, "DynamicPanel");
+            Assert.False(game.RunUntil(() => Row(game, "DynamicPanel/dynamincList", "早鸟") == null, 1f));
         }
 
         [Fact]

@@ -173,6 +173,13 @@ namespace Tests.Table
             HandRecord.ActionRecord raise = Hands()[1].Actions.First(a => a.Uin == LoginModel.instance.uin && !a.Blind);
             Assert.Equal(CmdType.CMD_REQUEST_BET, raise.Cmd);
             Assert.Equal(2, raise.Amount);                                  // 2 more on my big blind: a raise to 4
+
+            // the board's time runs out: it closes, and my chips go back to my coins, which the hub then shows
+            long coins = Profiles.Get(LoginModel.instance.uin).Balance + Hands()[1].Players.First(p => p.Uin == LoginModel.instance.uin).EndChips;
+            MyBoard().StartTime -= MyBoard().Duration * 60L;
+            Assert.True(game.RunUntil(() => game.Text("InfoPanel/Text") == "牌局已结束，请在->生涯->战绩查看个人战绩", 10f));
+            game.Click("InfoPanel/OK");
+            Assert.True(game.RunUntil(() => Application.loadedLevelName == "MainScen_ugui" && UserModel.instance.GetMyUserData().lBallance == coins, 5f));
         }
 
         [Fact]
