@@ -316,6 +316,11 @@ namespace IxlaRio
 
                 try
                 {
+                    if (m_tcpClient != null)
+                    {
+                        m_tcpClient.Close();
+                        m_tcpClient = null;
+                    }
                     if (m_tcpClient == null)
                     {
                         if (ipAddr != null)
