@@ -17,6 +17,7 @@ namespace TelroNor
         public const string ReplayPath = "replay";
 
         private MiniGameClientProto.TPlaybackData _currRecordData;
+        private long _skippedTime;
 
         private string _currFileName;
         private MiniGameClientProto.TFileInfo _tFileInfo;
@@ -102,6 +103,7 @@ namespace TelroNor
             }
             _currRecordData.gameType = 0;
             _currRecordData.startTime = TKUtils.GetTimestamp(DateTime.Now);
+            _skippedTime = 0;
             _currRecordData.tMsgResponseSitDown = CreateTMsgResponseSitDown();
 
             TMsgPushGameEvent startRecordEvent = new TMsgPushGameEvent();
@@ -139,12 +141,13 @@ namespace TelroNor
             IndexInfo indexInfo = new IndexInfo();
             indexInfo.index = 1;
             indexInfo.vecIndex = _currRecordData.vecGameEventList.Count;
-            indexInfo.offsetTime = (int)(TKUtils.GetTimestamp(DateTime.Now) - _currRecordData.startTime);
+            indexInfo.offsetTime = (int)(TKUtils.GetTimestamp(DateTime.Now) - _currRecordData.startTime - _skippedTime);
             if (_currRecordData.vecIndexInfoList.Count > 0)
             {
                 IndexInfo preIndexInfo = _currRecordData.vecIndexInfoList[_currRecordData.vecIndexInfoList.Count - 1];
                 if (indexInfo.offsetTime - preIndexInfo.offsetTime > SAVE_COUNT)
                 {
+                    _skippedTime += indexInfo.offsetTime - preIndexInfo.offsetTime - SAVE_COUNT;
                     indexInfo.offsetTime = preIndexInfo.offsetTime + SAVE_COUNT;
                 }
             }
@@ -172,12 +175,13 @@ namespace TelroNor
             IndexInfo indexInfo = new IndexInfo();
             indexInfo.index = 2;
             indexInfo.vecIndex = _currRecordData.vecRoomEventList.Count;
-            indexInfo.offsetTime = (int)(TKUtils.GetTimestamp(DateTime.Now) - _currRecordData.startTime);
+            indexInfo.offsetTime = (int)(TKUtils.GetTimestamp(DateTime.Now) - _currRecordData.startTime - _skippedTime);
             if (_currRecordData.vecIndexInfoList.Count > 0)
             {
                 IndexInfo preIndexInfo = _currRecordData.vecIndexInfoList[_currRecordData.vecIndexInfoList.Count - 1];
                 if (indexInfo.offsetTime - preIndexInfo.offsetTime > SAVE_COUNT)
                 {
+                    _skippedTime += indexInfo.offsetTime - preIndexInfo.offsetTime - SAVE_COUNT;
                     indexInfo.offsetTime = preIndexInfo.offsetTime + SAVE_COUNT;
                 }
             }
@@ -205,12 +209,13 @@ namespace TelroNor
             IndexInfo indexInfo = new IndexInfo();
             indexInfo.index = 0;
             indexInfo.vecIndex = _currRecordData.vecStandUp2ViewList.Count;
-            indexInfo.offsetTime = (int)(TKUtils.GetTimestamp(DateTime.Now) - _currRecordData.startTime);
+            indexInfo.offsetTime = (int)(TKUtils.GetTimestamp(DateTime.Now) - _currRecordData.startTime - _skippedTime);
             if (_currRecordData.vecIndexInfoList.Count > 0)
             {
                 IndexInfo preIndexInfo = _currRecordData.vecIndexInfoList[_currRecordData.vecIndexInfoList.Count - 1];
                 if (indexInfo.offsetTime - preIndexInfo.offsetTime > SAVE_COUNT)
                 {
+                    _skippedTime += indexInfo.offsetTime - preIndexInfo.offsetTime - SAVE_COUNT;
                     indexInfo.offsetTime = preIndexInfo.offsetTime + SAVE_COUNT;
                 }
             }
@@ -316,12 +321,13 @@ namespace TelroNor
             IndexInfo indexInfo = new IndexInfo();
             indexInfo.index = 4;
             indexInfo.vecIndex = _currRecordData.vecTMsgResponseSitDown.Count;
-            indexInfo.offsetTime = (int)(TKUtils.GetTimestamp(DateTime.Now) - _currRecordData.startTime);
+            indexInfo.offsetTime = (int)(TKUtils.GetTimestamp(DateTime.Now) - _currRecordData.startTime - _skippedTime);
             if (_currRecordData.vecIndexInfoList.Count > 0)
             {
                 IndexInfo preIndexInfo = _currRecordData.vecIndexInfoList[_currRecordData.vecIndexInfoList.Count - 1];
                 if (indexInfo.offsetTime - preIndexInfo.offsetTime > SAVE_COUNT)
                 {
+                    _skippedTime += indexInfo.offsetTime - preIndexInfo.offsetTime - SAVE_COUNT;
                     indexInfo.offsetTime = preIndexInfo.offsetTime + SAVE_COUNT;
                 }
             }
