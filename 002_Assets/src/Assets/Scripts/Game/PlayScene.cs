@@ -102,12 +102,17 @@ namespace TelroNor
 		
 		public void AddAnte(TKCallback.FunVoid fCallback = null)
 		{
+			int firstViewId = -1;
 			for (int i = 0; i < players.Length; i++)
 			{
 				if (players[i].gameObject.activeSelf)
 				{
+					if (firstViewId == -1)
+					{
+						firstViewId = players[i].viewId;
+					}
 					players[i].AddAnte(tableChipPotContainer.transform, 10, TKCallback.CreateClosures(players[i].viewId, (int viewId)=>{
-						if (viewId == 0)
+						if (viewId == firstViewId)
 						{
 							UpdateTableTotalChip();
 							UpdatePlayerViews();
