@@ -416,6 +416,7 @@ namespace TelroNor
                     groupMessageReqTime[response.iGroupId] = response.lReqTime;
                 }
                 PlayerPrefs.SetString(GROUP_MESSAGE_REQUEST_TIME + response.iGroupId.ToString(), response.lReqTime.ToString());
+                GetGroupMessages(response.iGroupId);
                 ClientGroupMessageFile clientFile = null;
 
                 for (int index = 0; index < groupMessage.Count; index++)
