@@ -32,6 +32,10 @@ namespace TelroNor
                     }
                     else
                     {
+                        if (_itemChildren[i] != null)
+                        {
+                            (_itemChildren[i].data is string ? _titleItemPoolManager : _poolManager).DestroyItem(_itemChildren[i].gameObject);
+                        }
                         _itemChildren[i] = null;
                     }
                 }
