@@ -121,11 +121,12 @@ namespace Tests.Hub
             Assert.Equal("5/10", game.Text("GroupBoardPanel/blindText"));
             Assert.Equal("1000", game.Text("GroupBoardPanel/buyInText"));
             Assert.Equal("200", game.Text("GroupBoardPanel/costText"));   // 50 a half hour, 4 half hours
+            game.Find("GroupBoardPanel/groupFundInput").GetComponent<InputField>().text = "100.5";   // not a whole number: no fund
 
             game.Click("GroupBoardPanel/startButton");
             Assert.True(game.RunUntil(() => Application.loadedLevelName == "PlayTexasScene_ugui", 5f));
             Board board = Boards.All().Single(b => b.Owner == LoginModel.instance.uin);
-            Assert.Equal((2, 5, 120, Profiles.Get(board.Owner).Name + "的牌局"), (board.ZoneId, board.SmallBlind, board.Duration, board.Name));
+            Assert.Equal((2, 5, 120, Profiles.Get(board.Owner).Name + "的牌局", 0), (board.ZoneId, board.SmallBlind, board.Duration, board.Name, board.GroupFund));
             Assert.Equal(10000 - 200, Profiles.Get(board.Owner).Balance);
         }
 

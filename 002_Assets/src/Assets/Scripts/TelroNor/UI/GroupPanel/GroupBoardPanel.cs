@@ -97,7 +97,7 @@ namespace TelroNor
 
                 if(groupFundInput.text != null && groupFundInput.text != string.Empty)
                 {
-                    groupFund = int.Parse(groupFundInput.text);
+                    int.TryParse(groupFundInput.text, out groupFund);
                 }
 
                 hashtable.Add("groupFund",groupFund);
