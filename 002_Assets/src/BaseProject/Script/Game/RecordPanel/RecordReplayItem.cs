@@ -57,31 +57,32 @@ namespace TelroNor
 
                 DateTime temp = TKUtils.NewDate(info.iTime*1000L);
                 DateTime now = DateTime.Now;
+                TimeSpan span = now - temp;
                 if (now.Year == temp.Year)
                 {
                     if (now.Month == temp.Month)
                     {
-                        if (now.Day == temp.Day)
+                        if (span.Days == 0)
                         {
-                            if (now.Hour == temp.Hour)
+                            if (span.Hours == 0)
                             {
-                                if (now.Minute == temp.Minute)
+                                if (span.Minutes == 0)
                                 {
                                     timeText.text = "刚刚";
                                 }
                                 else
                                 {
-                                    timeText.text = (now.Minute - temp.Minute) + "分钟前";
+                                    timeText.text = span.Minutes + "分钟前";
                                 }
                             }
                             else
                             {
-                                timeText.text = (now.Hour - temp.Hour) + "小时前";
+                                timeText.text = span.Hours + "小时前";
                             }
                         }
                         else
                         {
-                            timeText.text = (now.Day - temp.Day) + "天前";
+                            timeText.text = span.Days + "天前";
                         }
                     }
                     else
