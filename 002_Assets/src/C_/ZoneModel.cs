@@ -70,7 +70,7 @@ namespace TelroNor {
 
 		private void String2ZoneData(string strinfo,ZoneData zoneinfo)
 		{
-			string infolower = strinfo.ToLower();
+			string infolower = (strinfo ?? "").ToLower();
 			string[] strinfos = infolower.Split(';','=');
 			
 			int find = -1;
