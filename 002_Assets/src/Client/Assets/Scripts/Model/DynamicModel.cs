@@ -463,6 +463,7 @@ namespace TelroNor
                 }
                 GroupModel.Instance.DeleteGroupMessage(message.iKey1);
             }
+            SaveDynamicListToDic();
             EventDispatcherManager.instance.FireEvent(ModelEvent.OnGetDynamic, (short)0, mDynamicList);
         }
         /// <summary>
