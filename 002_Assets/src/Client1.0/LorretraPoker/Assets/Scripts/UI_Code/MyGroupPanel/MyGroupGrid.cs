@@ -34,6 +34,18 @@ namespace TelroNor
                     }
                     else//再修改，不再要的
                     {
+                        var outOfRange = _itemChildren[i];
+                        if (outOfRange != null)
+                        {
+                            if (outOfRange.data is string)
+                            {
+                                _titleItemPoolManager.DestroyItem(outOfRange.gameObject);
+                            }
+                            else
+                            {
+                                _poolManager.DestroyItem(outOfRange.gameObject);
+                            }
+                        }
                         _itemChildren[i] = null;
                     }
                 }
