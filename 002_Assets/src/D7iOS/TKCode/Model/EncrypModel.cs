@@ -349,6 +349,11 @@ namespace TelroNor
                     mServerCT = rspMsg.vecSecretKeyCipher.ToArray();
                     mServerSIG = rspMsg.vecSig.ToArray();
                     GenerateAuthern(mServerCT, mServerSIG);
+                    if (mClientServerC == null)
+                    {
+                        mServerSIG = null;
+                        return;
+                    }
                     InitHandler(true);
                     TKCallback.Call(SignSuccessCallBack);
                 }
