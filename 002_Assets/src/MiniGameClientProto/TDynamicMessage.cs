@@ -122,8 +122,8 @@ namespace MiniGameClientProto {
 		public int CompareTo(object obj) {
 			TDynamicMessage o = obj as TDynamicMessage;
 
-			if (0 == o.iType) return 2;
-			else if (0 == iType) return -2;
+			if (0 == o.iType && 0 != iType) return 2;
+			else if (0 == iType && 0 != o.iType) return -2;
 			else if (lLastTime > o.lLastTime) return -1;
 			else if (lLastTime < o.lLastTime) return 1;
 			else return 0;
