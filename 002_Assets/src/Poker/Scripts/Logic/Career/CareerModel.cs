@@ -224,6 +224,7 @@ namespace TelroNor
             TKLog.Debug(ProtoUtil.JceStructToString(reqCareerRecord));
             TMsgTransmitMsg transMsg = new TMsgTransmitMsg();
             transMsg.vMsgData = new List<byte>(ProtoUtil.JceStructToBytes(reqCareerRecord));
+            requestUins.Clear();
             requestUins.Add(reqCareerRecord);
 
             //add response timeout
