@@ -187,6 +187,7 @@ namespace Wup.Jce
                     Write(map.Count, 0);
                     foreach (DictionaryEntry e in map)
                     {
+                        if (e.Key == null || e.Value == null) throw new JceEncodeException("write object error: null map entry");
                         Write(e.Key, 0);
                         Write(e.Value, 1);
                     }
@@ -196,6 +197,7 @@ namespace Wup.Jce
                     Write(list.Count, 0);
                     foreach (object e in list)
                     {
+                        if (e == null) throw new JceEncodeException("write object error: null list element");
                         Write(e, 0);
                     }
                     return;
