@@ -140,7 +140,7 @@ namespace TelroNor
 				AdjustmentItemActiveVertical();
 				preY = curY;
 			}
-			if(showRefreshGO && !isRefreshing && curY > _rectTransform.sizeDelta.y - m_ViewHeight + REFRESH_DISTANCE)
+			if(showRefreshGO && !isRefreshing && curY > Mathf.Max(0, _rectTransform.sizeDelta.y - m_ViewHeight) + REFRESH_DISTANCE)
 			{
 				isRefreshing = true;
 				if(onRefreshData != null)
