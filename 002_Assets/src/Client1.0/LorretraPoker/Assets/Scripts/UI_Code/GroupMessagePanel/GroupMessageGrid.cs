@@ -75,6 +75,10 @@ namespace TelroNor
                     }
                     else//再修改，不再要的
                     {
+                        if (_itemChildren[i] != null)
+                        {
+                            _itemChildren[i].gameObject.SetActive(false);
+                        }
                         _itemChildren[i] = null;
                     }
                 }
