@@ -25,15 +25,15 @@ namespace TelroNor
 			base.InitUI();
 			sendButton.interactable = false;
 			infoButton.onClick.AddListener(delegate {
-				GameObject obj2 = MainScene.instance.CreatePanel("GroupInfoPanel");
-				MainScene.instance.ShowPanel(obj2);
+				GameObject panel = MainScene.instance.CreatePanel("GroupInfoPanel");
+				MainScene.instance.ShowPanel(panel);
 			});
 			this.creatBoardButton.onClick.AddListener(delegate {
 				GroupMemberData member = this.groupData.GetMember(LoginModel.instance.uin, false);
 				if (member.CanCreateBoard())
 				{
-					GameObject obj2 = MainScene.instance.CreatePanel("GroupBoardPanel");
-					MainScene.instance.ShowPanel(obj2);
+					GameObject panel = MainScene.instance.CreatePanel("GroupBoardPanel");
+					MainScene.instance.ShowPanel(panel);
 					TableModel.instance.groupIdWhoCreateBoard = this.groupData.groupId;
 				}
 				else
@@ -147,7 +147,7 @@ namespace TelroNor
 			}
 			else
 			{
-				if ((num == 0x3f5) || (num == 0x3f2))
+				if ((num == Const.RES_ERR_NotGroupMember) || (num == Const.RES_ERR_GETGROUPINFOFAIL))
 				{
 					if (this.groupData != null)
 					{
@@ -191,37 +191,37 @@ namespace TelroNor
 				groupMessages = new List<ClientGroupMessage>();
 			}
 			DateTime time = TKUtils.NowDate();
-			long timestamp = TKUtils.GetTimestamp(time) / ((long)1000);
-			List<int> list2 = new List<int>();
-			List<int> list3 = new List<int>();
+			long timestamp = TKUtils.GetTimestamp(time) / 1000;
+			List<int> timeSlots = new List<int>();
+			List<int> slotFirstIndexes = new List<int>();
 			for (int i = 0; i < groupMessages.Count; i++)
 			{
-				long num3 = timestamp - groupMessages[i].lTime;
-				int num4 = ((int)num3) / 300;
-				if ((num4 >= 0) && (list2.IndexOf(num4) == -1))
+				long age = timestamp - groupMessages[i].lTime;
+				int slot = (int)age / 300;
+				if ((slot >= 0) && (timeSlots.IndexOf(slot) == -1))
 				{
-					list2.Add(num4);
-					list3.Add(i);
+					timeSlots.Add(slot);
+					slotFirstIndexes.Add(i);
 				}
 			}
-			object[] objArray = new object[list2.Count + groupMessages.Count];
-			int num5 = 0;
+			object[] items = new object[timeSlots.Count + groupMessages.Count];
+			int count = 0;
 			for (int j = 0; j < groupMessages.Count; j++)
 			{
-				int index = list3.IndexOf(j);
+				int index = slotFirstIndexes.IndexOf(j);
 				if (index != -1)
 				{
 					ClientGroupMessage message = new ClientGroupMessage();
 					message.type = 0;
-					DateTime time2 = TKUtils.NewDate((timestamp - (list2[index] * 300)) * ((long)1000));
-					message.strContent = UIUtils.DateTimeDesc(time2);
-					objArray[num5] = message;
-					num5++;
+					DateTime slotTime = TKUtils.NewDate((timestamp - (timeSlots[index] * 300)) * 1000);
+					message.strContent = UIUtils.DateTimeDesc(slotTime);
+					items[count] = message;
+					count++;
 				}
-				objArray[num5] = groupMessages[j];
-				num5++;
+				items[count] = groupMessages[j];
+				count++;
 			}
-			this.messageGrid.source = objArray;
+			this.messageGrid.source = items;
 		}
 
 		protected override void OnDestroy()
