@@ -170,12 +170,12 @@ namespace TelroNor
                 }
                 if (this.winData.flopActionData != null)
                 {
-                    string str2 = this.GetActionStr((CmdType) this.winData.flopActionData.actionType);
+                    string prefix = this.GetActionStr((CmdType) this.winData.flopActionData.actionType);
                     if (this.winData.flopActionData.money != 0L)
                     {
-                        str2 = str2 + TKNumberFormat.FormatMoney(this.winData.flopActionData.money, false, false);
+                        prefix = prefix + TKNumberFormat.FormatMoney(this.winData.flopActionData.money, false, false);
                     }
-                    UIUtils.SetCutText(this.flopActionText, str2, string.Empty, 115, false);
+                    UIUtils.SetCutText(this.flopActionText, prefix, string.Empty, 115, false);
                 }
                 else
                 {
@@ -183,12 +183,12 @@ namespace TelroNor
                 }
                 if (this.winData.turnActionData != null)
                 {
-                    string str3 = this.GetActionStr((CmdType) this.winData.turnActionData.actionType);
+                    string prefix = this.GetActionStr((CmdType) this.winData.turnActionData.actionType);
                     if (this.winData.turnActionData.money != 0L)
                     {
-                        str3 = str3 + TKNumberFormat.FormatMoney(this.winData.turnActionData.money, false, false);
+                        prefix = prefix + TKNumberFormat.FormatMoney(this.winData.turnActionData.money, false, false);
                     }
-                    UIUtils.SetCutText(this.turnActionText, str3, string.Empty, 115, false);
+                    UIUtils.SetCutText(this.turnActionText, prefix, string.Empty, 115, false);
                 }
                 else
                 {
@@ -196,12 +196,12 @@ namespace TelroNor
                 }
                 if (this.winData.riverActionData != null)
                 {
-                    string str4 = this.GetActionStr((CmdType) this.winData.riverActionData.actionType);
+                    string prefix = this.GetActionStr((CmdType) this.winData.riverActionData.actionType);
                     if (this.winData.riverActionData.money != 0L)
                     {
-                        str4 = str4 + TKNumberFormat.FormatMoney(this.winData.riverActionData.money, false, false);
+                        prefix = prefix + TKNumberFormat.FormatMoney(this.winData.riverActionData.money, false, false);
                     }
-                    UIUtils.SetCutText(this.riverActionText, str4, string.Empty, 115, false);
+                    UIUtils.SetCutText(this.riverActionText, prefix, string.Empty, 115, false);
                 }
                 else
                 {
