@@ -92,6 +92,9 @@ namespace Tests.Protocol
 
             var info = Parse<TCMD_NOTIFY_BASE_INFO>(Bytes(new TCMD_NOTIFY_BASE_INFO { dBetRaiseRate = 1.25, vecPlayers = new List<MiniGameProtoTexas.TPlayerInfo>() }));
             Assert.Equal(1.25, info.dBetRaiseRate);
+
+            var added = Parse<TMsgResponseAddrBookAddFriendsToGroup>(Bytes(new TMsgResponseAddrBookAddFriendsToGroup { stGroupProfile = new TGroupProfile { iGroupID = 12, sGroupName = "好友群" } }));
+            Assert.Equal("好友群", added.stGroupProfile.sGroupName);
         }
 
         [Fact]
