@@ -31,6 +31,7 @@ namespace TelroNor
                 scrollListItem.transform.parent = this.transform;
                 scrollListItem.transform.localScale = new Vector3(1, 1, 1);
                 scrollListItem.transform.localEulerAngles = new Vector3(0, 0, 0);
+                scrollListItem.GetComponent<RoundInfoListItem>().data = new TRoundInfoData { tTPlayerRoundInfo = roundInfos[i] };
             }
             RectTransform rect = this.GetComponent<RectTransform>();
             GridLayoutGroup grid = this.GetComponent<GridLayoutGroup>();
